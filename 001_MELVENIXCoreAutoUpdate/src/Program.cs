@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace MELVENIX.Core.AutoUpdate
+{
+	static class Program
+	{
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.SetHighDpiMode(HighDpiMode.SystemAware);
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new AutoUpdate(args));
+		}
+	}
+}

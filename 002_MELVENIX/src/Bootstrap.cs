@@ -1,0 +1,7 @@
+internal class Bootstrap
+{
+    internal static void Initialize()
+    {
+        com.wibu.cps.rt.ce.we();
+    }
+}

@@ -1,0 +1,14 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using com.wibu.cps.Runtime;
+namespace com.wibu.cps.Runtime;
+
+/// <summary>
+/// A default instance has IsValid false and Identifier zero.
+/// </summary>
+public struct RuntimeConfig
+{
+    public bool IsValid;
+
+    public uint Identifier;
+}

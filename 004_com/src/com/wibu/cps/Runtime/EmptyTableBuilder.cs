@@ -1,0 +1,9 @@
+namespace com.wibu.cps.Runtime
+{
+	public class EmptyTableBuilder
+	{
+		public EmptyTableBuilder()
+		{
+		}
+	}
+}

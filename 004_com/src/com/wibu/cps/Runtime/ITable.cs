@@ -1,0 +1,14 @@
+using System;
+
+namespace com.wibu.cps.Runtime
+{
+    /// <summary>
+    /// Reset rebinds the object to a new position and buffer, so one instance can be reused.
+    /// </summary>
+    public interface ITable
+    {
+        ByteBuffer2 Buffer { get; }
+
+        void Reset(int position, ByteBuffer2 buffer);
+    }
+}
