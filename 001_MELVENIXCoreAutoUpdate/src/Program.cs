@@ -11,7 +11,9 @@ namespace MELVENIX.Core.AutoUpdate
 		[STAThread]
 		static void Main(string[] args)
 		{
+#if NETCOREAPP
 			Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new AutoUpdate(args));
