@@ -10,5 +10,7 @@ internal class SupportmanagerVersion : ISupportmanagerVersion
 {
 	private RestClient _client;
 
-	public Version LatestClientVersion { get; }
+	internal SupportmanagerVersion(RestClient client) { _client = client; }
+
+	public Version LatestClientVersion => Version.Parse(JsonSerializer.Deserialize<string>(_client.Execute(new RestRequest("version")).Content));
 }

@@ -1,8 +1,24 @@
 namespace MELVENIX.Core.SupportManager.API.Client.Interfaces.Helpdesk;
 
 /// <summary>
-/// Has no members; it only satisfies ISupportType.
+/// Lists, parses and names the ESupportType values.
 /// </summary>
 internal class SupportType : ISupportType
 {
+	private static readonly Dictionary<ESupportType, string> FriendlyNames = new()
+	{
+		[ESupportType.Question] = "Question",
+		[ESupportType.BugReport] = "Bug report",
+		[ESupportType.FeatureRequest] = "Feature request",
+		[ESupportType.License] = "License"
+	};
+
+	public List<string> GetAllSupportTypesAsString() => Enum.GetNames<ESupportType>().ToList();
+
+	/// <summary>
+	/// Throws an ArgumentException for a name that is no support type.
+	/// </summary>
+	public ESupportType GetSupportTypeFromString(string SupportTypeName) => Enum.Parse<ESupportType>(SupportTypeName);
+
+	public string GetFriendlyNameForSupportType(ESupportType Support) => FriendlyNames[Support];
 }
