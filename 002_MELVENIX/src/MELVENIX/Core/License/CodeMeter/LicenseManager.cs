@@ -18,7 +18,7 @@ namespace MELVENIX.Core.License.CodeMeter
         /// </summary>
         private static LicenseManager _instance;
 
-        public LicenseManager() {}
+        public LicenseManager() { _wibuCodeMeter ??= new WibuCodeMeter(); }
 
         /// <summary>
         /// The public constructor stays usable, so instances other than this shared one can exist.
@@ -38,5 +38,47 @@ namespace MELVENIX.Core.License.CodeMeter
         private bool _LicensesInitDoneNetwork;
 
         private static global::CodeMeter.Api cm = new global::CodeMeter.Api();
+
+        /// <summary>
+        /// Read from the dongles once, then served from the list.
+        /// </summary>
+        public List<ILicense> GetDongleLicenses()
+        {
+            if (!_LicensesInitDoneDongle)
+            {
+                _dongleLicenses = _wibuCodeMeter.GetDongleLicenses();
+                _LicensesInitDoneDongle = true;
+            }
+            return _dongleLicenses;
+        }
+
+        public List<ILicense> GetNetworkLicenses()
+        {
+            if (!_LicensesInitDoneNetwork)
+            {
+                _networkLicenses = _wibuCodeMeter.GetNetworkLicenses();
+                _LicensesInitDoneNetwork = true;
+            }
+            return _networkLicenses;
+        }
+
+        /// <summary>
+        /// Acquires the product's licence from the dongles, else from the network; throws
+        /// CouldNotAccesKeyException when no key holds the product.
+        /// </summary>
+        public ILicense AcquireLicense(Products product)
+        {
+            HelperFiles.License license = GetDongleLicenses().Concat(GetNetworkLicenses()).OfType<HelperFiles.License>().FirstOrDefault(l => l.Product == product)
+                ?? throw new CouldNotAccesKeyException();
+            license.Acquire();
+            return license;
+        }
+
+        public void ReleaseLicense(ILicense license) => license.Release();
+
+        /// <summary>
+        /// Version of the CodeMeter runtime.
+        /// </summary>
+        public System.Version CodeMeterRuntimeVersion => cm.CmGetVersion();
     }
 }

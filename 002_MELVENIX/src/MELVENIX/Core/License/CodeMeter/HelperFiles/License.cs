@@ -59,5 +59,43 @@ namespace MELVENIX.Core.License.CodeMeter.HelperFiles
         /// Key number of the licence box, kept as text.
         /// </summary>
         public string KeyNumber { get; }
+
+        private readonly uint _firmCode;
+
+        internal License(LicenseInfo.BoxInfo box, CmBoxEntry entry)
+        {
+            var info = new LicenseInfo(box, entry);
+            _accessOption = box.AccessOption;
+            _firmCode = box.FirmCode;
+            KeyNumber = info.KeyNumber;
+            FriendlyName = info.FriendlyName;
+            Product = info.Product;
+            TypeOfLicense = info.TypeOfLicense;
+            FeatureMap = info.FeatureMap;
+            MaintenanceDate = info.MaintenanceDate;
+            ExpirationDate = info.ExpirationDate;
+            FirmAccessCounter = info.FirmAccessCounter;
+            LicenseQuantity = info.LicenseQuantity;
+        }
+
+        /// <summary>
+        /// Takes the entry handle of this licence's product, in the access mode it was found in;
+        /// a failed access throws the exception its error code names.
+        /// </summary>
+        internal void Acquire()
+        {
+            _codeMeterAPI ??= WibuCodeMeter.LoadApi();
+            _hcmse = _codeMeterAPI.CmAccess(_accessOption, _firmCode, (uint)Product)
+                ?? throw WibuCodeMeter.ToException(_codeMeterAPI.CmGetLastErrorCode());
+        }
+
+        public void Release()
+        {
+            if (_hcmse != null)
+            {
+                (_codeMeterAPI ??= WibuCodeMeter.LoadApi()).CmRelease(_hcmse);
+                _hcmse = null;
+            }
+        }
     }
 }

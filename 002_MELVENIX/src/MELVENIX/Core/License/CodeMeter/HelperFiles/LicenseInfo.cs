@@ -40,5 +40,21 @@ namespace MELVENIX.Core.License.CodeMeter.HelperFiles
         /// Number of licences available for the product.
         /// </summary>
         public int LicenseQuantity { get; }
+
+        /// <summary>
+        /// Maps a box and one of its entries; the access option tells dongle from network.
+        /// </summary>
+        internal LicenseInfo(BoxInfo box, CmBoxEntry entry)
+        {
+            KeyNumber = box.KeyNumber;
+            FriendlyName = box.FriendlyName;
+            Product = (Products)box.ProductCode;
+            TypeOfLicense = (box.AccessOption & CmAccessOption.CM_ACCESS_NETWORK) != 0 ? LicenseType.Network : LicenseType.Dongle;
+            FeatureMap = entry.FeatureMap;
+            MaintenanceDate = entry.MaintenanceDate;
+            ExpirationDate = entry.ExpirationDate;
+            FirmAccessCounter = entry.FirmAccessCounter;
+            LicenseQuantity = entry.LicenseQuantity;
+        }
     }
 }

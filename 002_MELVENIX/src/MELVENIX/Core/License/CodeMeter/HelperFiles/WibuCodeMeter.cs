@@ -31,5 +31,44 @@ namespace MELVENIX.Core.License.CodeMeter.HelperFiles
         /// instead of the local dongle.
         /// </summary>
         public List<ILicense> GetNetworkLicenses() => GetLicenses(CmAccessOption.CM_ACCESS_USEROPTION | CmAccessOption.CM_ACCESS_NETWORK);
+
+        /// <summary>
+        /// One licence for each entry of the firm code in each box the access option reaches.
+        /// </summary>
+        private List<ILicense> GetLicenses(CmAccessOption accessOption)
+        {
+            Api api = LoadApi();
+            var licenses = new List<ILicense>();
+            foreach (CmBoxInfo box in api.CmGetBoxes(accessOption))
+            {
+                foreach (CmBoxEntry entry in api.CmGetBoxEntries(box, _firmCodeDongle6001455))
+                {
+                    licenses.Add(new License(new LicenseInfo.BoxInfo { KeyNumber = box.KeyNumber, FirmCode = entry.FirmCode, AccessOption = accessOption, FriendlyName = box.FriendlyName, ProductCode = entry.ProductCode }, entry));
+                }
+            }
+            return licenses;
+        }
+
+        internal static Api LoadApi()
+        {
+            try
+            {
+                return _codeMeterAPI ??= new Api();
+            }
+            catch (System.Exception)
+            {
+                throw new CouldNotLoadCodeMeterAPIException();
+            }
+        }
+
+        /// <summary>
+        /// The exception for a CodeMeter error code.
+        /// </summary>
+        internal static System.Exception ToException(int errorCode) => errorCode switch
+        {
+            Api.CMERROR_BOX_NOT_FOUND => new CouldNotAccesKeyException(),
+            Api.CMERROR_ENTRY_NOT_FOUND or Api.CMERROR_SERVER_REFUSED => new CouldNotAcquireLicenseException(),
+            _ => new UnExpectedException()
+        };
     }
 }
