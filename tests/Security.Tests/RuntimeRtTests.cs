@@ -123,24 +123,6 @@ public class RuntimeRtTests
 		Assert.False(Valid(handle, FlagChecks.IsFlagSet));
 	}
 
-	[StructLayout(LayoutKind.Sequential)]
-	private struct Inner { public byte Tag; public long Value; }
-
-	[StructLayout(LayoutKind.Sequential)]
-	private struct Outer { public short Code; public Inner Nested; public byte Last; public int Count; }
-
-	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	private struct Packed { public byte Tag; public int Value; public ushort Small; }
-
-	private static byte[] NativeBytes<T>(T value) where T : struct
-	{
-		var bytes = new byte[Marshal.SizeOf<T>()];
-		var handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
-		Marshal.StructureToPtr(value, handle.AddrOfPinnedObject(), false);
-		handle.Free();
-		return bytes;
-	}
-
 	[Fact]
 	public void MarshalLayout_WritesAndReadsStructsWithNativePaddingAndPack()
 	{
@@ -150,10 +132,32 @@ public class RuntimeRtTests
 		List<byte> outerBytes = MarshalLayout.DefaultLayout.ToByteList(outer);
 		List<byte> packedBytes = MarshalLayout.DefaultLayout.ToByteList(packed);
 
-		Assert.Equal(NativeBytes(outer), outerBytes);
-		Assert.Equal(NativeBytes(packed), packedBytes);
+		Assert.Equal(NativeLayout.Bytes(outer), outerBytes);
+		Assert.Equal(NativeLayout.Bytes(packed), packedBytes);
 		Assert.Equal(7, packedBytes.Count);
 		Assert.Equal(outer, MarshalLayout.DefaultLayout.ReadStruct<Outer>((ptr, size) => { Marshal.Copy(outerBytes.ToArray(), 0, ptr, (int)size); return true; }));
 		Assert.Equal(default, MarshalLayout.DefaultLayout.ReadStruct<Outer>((ptr, size) => { Marshal.Copy(outerBytes.ToArray(), 0, ptr, (int)size); return false; }));
 	}
 }
+
+/// <summary>Structs whose native layout has padding, nesting and Pack, and their bytes as the .NET marshaller lays them out.</summary>
+internal static class NativeLayout
+{
+	public static byte[] Bytes<T>(T value) where T : struct
+	{
+		var bytes = new byte[Marshal.SizeOf<T>()];
+		var handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
+		Marshal.StructureToPtr(value, handle.AddrOfPinnedObject(), false);
+		handle.Free();
+		return bytes;
+	}
+}
+
+[StructLayout(LayoutKind.Sequential)]
+internal struct Inner { public byte Tag; public long Value; }
+
+[StructLayout(LayoutKind.Sequential)]
+internal struct Outer { public short Code; public Inner Nested; public byte Last; public int Count; }
+
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+internal struct Packed { public byte Tag; public int Value; public ushort Small; }

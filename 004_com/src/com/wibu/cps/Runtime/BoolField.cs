@@ -79,6 +79,8 @@ public struct BoolField : ITable
 		return holder;
 	}
 
+	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+
 	public void Assign(int position, ByteBuffer2 buffer)
 	{
 		table = new TableAccessor(position, buffer);

@@ -58,6 +58,8 @@ namespace com.wibu.cps.Runtime
 			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
 		}
 
+		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+
 		public void Init(int position, ByteBuffer2 buffer)
 		{
 			accessor = new TableAccessor(position, buffer);

@@ -55,6 +55,21 @@ namespace com.wibu.cps.Runtime
         Vector = 13,
         Table = 14,
         Struct = 15,
+        EmptyTable = 16,
+        RecordField = 17,
+        ExtendedRecord = 18,
+        FlatTable = 19,
+        BoolField = 20,
+        MessageTable = 21,
+        FlagField = 22,
+        IntTable = 23,
+        Line = 24,
+        BoolTable = 25,
+        BooleanField = 26,
+        UIntTableRef = 27,
+        BoolValue2 = 28,
+        Blob = 29,
+        ColorTable = 30,
     }
     /// <summary>
     /// Gets the union type byte and the position of its value, and returns false to reject the
@@ -75,6 +90,7 @@ namespace com.wibu.cps.Runtime
     {
         Disabled = 0,
         Enabled = 1,
+        oRbS80xnxd96M = Disabled,
     }
 }
 namespace com.wibu.cps.Runtime
@@ -327,6 +343,10 @@ namespace com.wibu.cps.Runtime
             if (fieldPos == 0)
             {
                 return !required;
+            }
+            if (!CheckIndirectOffset(fieldPos))
+            {
+                return false;
             }
             uint vectorPos = GetIndirectOffset(fieldPos);
             if (!CheckVector(vectorPos, SizeOfByte))
@@ -621,6 +641,17 @@ namespace com.wibu.cps.Runtime
             return CheckTableVector(vectorPos,
           CheckStringItem);
         }
+        // The names the table verifiers call these checks by.
+        public bool VerifyTableStart(uint tablePos) { return EnterTable(tablePos); }
+        public bool o0qkqrFUUUxtD9nGCR5cgo(uint tablePos) { return EnterTable(tablePos); }
+        public bool VerifyTableEnd(uint tablePos) { return ExitTable(tablePos); }
+        public bool yUa5Gob9kH3W4GRt1GFa(uint tablePos) { return ExitTable(tablePos); }
+        public bool VerifyField(uint tablePos, short vOffset, ulong elementSize, ulong alignment, bool required) { return VerifyScalarField(tablePos, vOffset, elementSize, alignment, required); }
+        public bool ahh(uint tablePos, short vOffset, ulong elementSize, ulong alignment, bool required) { return VerifyScalarField(tablePos, vOffset, elementSize, alignment, required); }
+        public bool B22JY2MyHucEqtk74J(uint tablePos, short vOffset, bool required) { return VerifyTableField(tablePos, vOffset, required); }
+        public bool VerifyTable(uint tablePos, short vOffset, VerifyTableAction verifyAction, bool required) { return VisitField(tablePos, vOffset, verifyAction, required); }
+        public bool VerifyVectorOfData(uint tablePos, short vOffset, ulong elementSize, bool required) { return VerifyVectorField(tablePos, vOffset, elementSize, required); }
+        public bool VerifyUnion(uint tablePos, short typeVOffset, short valueVOffset, FlagSet verifyUnion, bool required) { return VerifyUnionField(tablePos, typeVOffset, valueVOffset, verifyUnion, required); }
     }
     public struct Offset<T>
       where T : struct
@@ -634,6 +665,7 @@ namespace com.wibu.cps.Runtime
     public struct OptionsBlock
     {
         public int Value;
+        public int ahy { get { return Value; } }
         public OptionsBlock(int value)
         {
             Value = value;

@@ -14,6 +14,8 @@ public struct CounterField : ITable
 		return Read(buffer, default(CounterField));
 	}
 
+	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+
 	public void Assign(int position, ByteBuffer2 buffer)
 	{
 		table = new TableAccessor(position, buffer);

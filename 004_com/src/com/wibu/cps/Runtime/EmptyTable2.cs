@@ -39,6 +39,8 @@ namespace com.wibu.cps.Runtime
 			return this;
 		}
 
+		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+
 		public void Init(int position, ByteBuffer2 buffer)
 		{
 			accessor = new TableAccessor(position, buffer);

@@ -82,6 +82,8 @@ public struct FlagField : ITable
 		return this;
 	}
 
+	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+
 	public void Assign(int position, ByteBuffer2 buffer)
 	{
 		table = new TableAccessor(position, buffer);

@@ -7,8 +7,6 @@ namespace com.wibu.cps.Runtime
     /// </summary>
     public interface ITable
     {
-        ByteBuffer2 Buffer { get; }
-
         void Reset(int position, ByteBuffer2 buffer);
     }
 }

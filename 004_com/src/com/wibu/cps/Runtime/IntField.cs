@@ -96,6 +96,8 @@ public struct IntField : ITable
 		ErrorHelper.agv();
 	}
 
+	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+
 	public void Assign(int position, ByteBuffer2 buffer)
 	{
 		table = new TableAccessor(position, buffer);

@@ -37,6 +37,8 @@ namespace com.wibu.cps.Runtime
 			return ReadInto(buffer, default(IntTable));
 		}
 
+		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+
 		public void Init(int position, ByteBuffer2 buffer)
 		{
 			accessor = new TableAccessor(position, buffer);

@@ -16,6 +16,7 @@ public struct LicenseSegment : ITable
   public static LicenseSegment Parse(ByteBuffer2 _bb) { return ReadInto(_bb, new LicenseSegment()); }
   public static LicenseSegment ReadInto(ByteBuffer2 _bb, LicenseSegment obj) { return (obj.Rebind(_bb.GetInt(_bb.GetPosition()) + _bb.GetPosition(), _bb)); }
   public void Bind(int _i, ByteBuffer2 _bb) { __p = new TableAccessor(_i, _bb); }
+  void ITable.Reset(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); }
   public LicenseSegment Rebind(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); return this; }
 
   public ByteSequence? Payload() { int o = __p.GetOffset(4); return o != 0 ? (ByteSequence?)(new ByteSequence()).BindTo(__p.Indirect(o + __p.GetPosition()), __p.GetBuffer()) : null; }
@@ -79,6 +80,7 @@ public struct ExtendedRecord : ITable
   public static ExtendedRecord ParseNew(ByteBuffer2 _bb) { return Parse(_bb, new ExtendedRecord()); }
   public static ExtendedRecord Parse(ByteBuffer2 _bb, ExtendedRecord obj) { return (obj.ReadWith(_bb.GetInt(_bb.GetPosition()) + _bb.GetPosition(), _bb)); }
   public void Bind(int _i, ByteBuffer2 _bb) { __p = new TableAccessor(_i, _bb); }
+  void ITable.Reset(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); }
   public ExtendedRecord ReadWith(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); return this; }
 
   public ByteSequence? TertiaryPayload() { int o = __p.GetOffset(4); return o != 0 ? (ByteSequence?)(new ByteSequence()).BindTo(__p.Indirect(o + __p.GetPosition()), __p.GetBuffer()) : null; }

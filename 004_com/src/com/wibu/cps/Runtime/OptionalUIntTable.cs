@@ -92,6 +92,8 @@ namespace com.wibu.cps.Runtime
 			return false;
 		}
 
+		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+
 		public void Init(int position, ByteBuffer2 buffer)
 		{
 			accessor = new TableAccessor(position, buffer);

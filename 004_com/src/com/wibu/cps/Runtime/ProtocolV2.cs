@@ -16,6 +16,7 @@ public struct ByteSequence : ITable
   public static ByteSequence ParseNew(ByteBuffer2 _bb) { return ReadInto(_bb, new ByteSequence()); }
   public static ByteSequence ReadInto(ByteBuffer2 _bb, ByteSequence obj) { return (obj.BindTo(_bb.GetInt(_bb.GetPosition()) + _bb.GetPosition(), _bb)); }
   public void Bind(int _i, ByteBuffer2 _bb) { __p = new TableAccessor(_i, _bb); }
+  void ITable.Reset(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); }
   public ByteSequence BindTo(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); return this; }
 
   public byte ByteAt(int j) { int o = __p.GetOffset(4); return o != 0 ? __p.GetBuffer().Get(__p.GetVector(o) + j) : (byte)0; }

@@ -141,6 +141,8 @@ public struct RecordField : ITable
 		return (RecordKind)table.FzLXq34G6_Mc().immLlHl8LYmp(num + table.eKp6IaJ6IL4tWRYN());
 	}
 
+	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+
 	public void Assign(int position, ByteBuffer2 buffer)
 	{
 		table = new TableAccessor(position, buffer);

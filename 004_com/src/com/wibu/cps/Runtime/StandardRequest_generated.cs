@@ -16,6 +16,7 @@ public struct IntegerField : ITable
   public static IntegerField Parse(ByteBuffer2 _bb) { return ReadInto(_bb, new IntegerField()); }
   public static IntegerField ReadInto(ByteBuffer2 _bb, IntegerField obj) { return (obj.Rebind(_bb.GetInt(_bb.GetPosition()) + _bb.GetPosition(), _bb)); }
   public void Bind(int _i, ByteBuffer2 _bb) { __p = new TableAccessor(_i, _bb); }
+  void ITable.Reset(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); }
   public IntegerField Rebind(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); return this; }
 
   public uint Value() { int o = __p.GetOffset(4); return o != 0 ? __p.GetBuffer().GetUint(o + __p.GetPosition()) : (uint)0; }
@@ -79,6 +80,7 @@ public struct BooleanField : ITable
   public static BooleanField Parse(ByteBuffer2 _bb) { return ReadInto(_bb, new BooleanField()); }
   public static BooleanField ReadInto(ByteBuffer2 _bb, BooleanField obj) { return (obj.Rebind(_bb.GetInt(_bb.GetPosition()) + _bb.GetPosition(), _bb)); }
   public void Bind(int _i, ByteBuffer2 _bb) { __p = new TableAccessor(_i, _bb); }
+  void ITable.Reset(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); }
   public BooleanField Rebind(int _i, ByteBuffer2 _bb) { Bind(_i, _bb); return this; }
 
   public bool Value() { int o = __p.GetOffset(4); return o != 0 ? 0!=__p.GetBuffer().Get(o + __p.GetPosition()) : (bool)false; }

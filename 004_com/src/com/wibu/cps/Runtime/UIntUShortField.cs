@@ -91,6 +91,8 @@ public struct UIntUShortField : ITable
 		builder.cyZ4vbiG9eU9lFD(1, value, 0);
 	}
 
+	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+
 	public void Assign(int position, ByteBuffer2 buffer)
 	{
 		table = new TableAccessor(position, buffer);

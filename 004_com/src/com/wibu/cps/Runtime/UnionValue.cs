@@ -58,12 +58,12 @@ namespace com.wibu.cps.Runtime
 			return new TTable?(this.accessor.Union<TTable>(offset + this.accessor.Position()));
 		}
 
-		public MessageTable GetBl()
+		public LicenseSegment GetBl()
 		{
 			// Each typed getter uses .Value, so it throws InvalidOperationException when the value
 			// slot is absent. It also does not check Kind, so the caller must match the getter to
 			// Kind first.
-			return this.GetTable<MessageTable>().Value;
+			return this.GetTable<LicenseSegment>().Value;
 		}
 
 		public Line GetAm()
@@ -91,9 +91,9 @@ namespace com.wibu.cps.Runtime
 			return this.GetTable<RecordField>().Value;
 		}
 
-		public Blob GetCz()
+		public ByteSequence GetCz()
 		{
-			return this.GetTable<Blob>().Value;
+			return this.GetTable<ByteSequence>().Value;
 		}
 
 		public FlagField GetBh()
@@ -121,14 +121,14 @@ namespace com.wibu.cps.Runtime
 			return this.GetTable<ExtendedRecord>().Value;
 		}
 
-		public EmptyTable GetRamp()
+		public EmptyTable2 GetRamp()
 		{
-			return this.GetTable<EmptyTable>().Value;
+			return this.GetTable<EmptyTable2>().Value;
 		}
 
-		public ColorTable GetColor()
+		public KeyBlock GetColor()
 		{
-			return this.GetTable<ColorTable>().Value;
+			return this.GetTable<KeyBlock>().Value;
 		}
 
 		public BoolTable GetLabel()
@@ -143,6 +143,8 @@ namespace com.wibu.cps.Runtime
 				return this.accessor.Buffer();
 			}
 		}
+
+		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
 
 		public void Init(int position, ByteBuffer2 buffer)
 		{
@@ -205,7 +207,7 @@ namespace com.wibu.cps.Runtime
 				return;
 			case UnionKind.EmptyTable:
 				// A kind without a stored table packs a null value and keeps its kind.
-				holder.Inner.SetValue(this.GetTable<EmptyTable>().HasValue ? this.GetTable<EmptyTable>().Value.Unpack() : null);
+				holder.Inner.SetValue(this.GetTable<EmptyTable2>().HasValue ? this.GetTable<EmptyTable2>().Value.ToBuilder() : null);
 				return;
 			case UnionKind.RecordField:
 				holder.Inner.SetValue(this.GetTable<RecordField>().HasValue ? this.GetTable<RecordField>().Value.CreateHolder() : null);
@@ -220,7 +222,7 @@ namespace com.wibu.cps.Runtime
 				holder.Inner.SetValue(this.GetTable<BoolField>().HasValue ? this.GetTable<BoolField>().Value.CreateHolder() : null);
 				return;
 			case UnionKind.MessageTable:
-				holder.Inner.SetValue(this.GetTable<MessageTable>().HasValue ? this.GetTable<MessageTable>().Value.Unpack() : null);
+				holder.Inner.SetValue(this.GetTable<LicenseSegment>().HasValue ? this.GetTable<LicenseSegment>().Value.CreateBuffer() : null);
 				return;
 			case UnionKind.FlagField:
 				holder.Inner.SetValue(this.GetTable<FlagField>().HasValue ? this.GetTable<FlagField>().Value.CreateHolder() : null);
@@ -229,7 +231,7 @@ namespace com.wibu.cps.Runtime
 				holder.Inner.SetValue(this.GetTable<IntTable>().HasValue ? this.GetTable<IntTable>().Value.ToBuilder() : null);
 				return;
 			case UnionKind.Line:
-				holder.Inner.SetValue(this.GetTable<Line>().HasValue ? this.GetTable<Line>().Value.Unpack() : null);
+				holder.Inner.SetValue(this.GetTable<Line>().HasValue ? this.GetTable<Line>().Value.CreateHandle() : null);
 				return;
 			case UnionKind.BoolTable:
 				holder.Inner.SetValue(this.GetTable<BoolTable>().HasValue ? this.GetTable<BoolTable>().Value.ToBuilder() : null);
@@ -244,10 +246,10 @@ namespace com.wibu.cps.Runtime
 				holder.Inner.SetValue(this.GetTable<BoolValue2>().HasValue ? this.GetTable<BoolValue2>().Value.ToBox() : null);
 				return;
 			case UnionKind.Blob:
-				holder.Inner.SetValue(this.GetTable<Blob>().HasValue ? this.GetTable<Blob>().Value.Unpack() : null);
+				holder.Inner.SetValue(this.GetTable<ByteSequence>().HasValue ? this.GetTable<ByteSequence>().Value.ToBuffer() : null);
 				return;
 			case UnionKind.ColorTable:
-				holder.Inner.SetValue(this.GetTable<ColorTable>().HasValue ? this.GetTable<ColorTable>().Value.Unpack() : null);
+				holder.Inner.SetValue(this.GetTable<KeyBlock>().HasValue ? this.GetTable<KeyBlock>().Value.Unpack() : null);
 				return;
 			}
 		}

@@ -12,13 +12,13 @@ namespace com.wibu.cps.Runtime
     /// </summary>
     public struct Uint128Value : ITable
     {
-        private StructAccessor accessor;
+        private StructView accessor;
 
         public byte ReadByte(int index)
         {
             // The index is relative to the struct's start and is not range-checked here. Callers
             // keep it within 0 to 15.
-            return (accessor.GetBuffer().GetByte((accessor.GetPosition() + index)));
+            return (accessor.Buffer.GetByte((accessor.Offset + index)));
         }
 
         public static Offset<Uint128Value> Deserialize(Builder builder, ByteBlock block)
@@ -39,9 +39,11 @@ namespace com.wibu.cps.Runtime
             return block;
         }
 
+        void ITable.Reset(int position, ByteBuffer2 buffer) { Attach(position, buffer); }
+
         public void Attach(int position, ByteBuffer2 buffer)
         {
-            accessor = new StructAccessor(position, buffer);
+            accessor = new StructView(position, buffer);
         }
 
         /// <summary>
@@ -88,12 +90,12 @@ namespace com.wibu.cps.Runtime
         [System.Runtime.CompilerServices.SpecialName]
         public ByteBuffer2 Target()
         {
-            return accessor.GetBuffer();
+            return accessor.Buffer;
         }
 
         public void WriteByte(int index, byte value)
         {
-            accessor.GetBuffer().PutByte((accessor.GetPosition() + index), value);
+            accessor.Buffer.PutByte((accessor.Offset + index), value);
         }
     }
 
@@ -177,6 +179,8 @@ namespace com.wibu.cps.Runtime
             Attach(position, buffer);
             return this;
         }
+
+        void ITable.Reset(int position, ByteBuffer2 buffer) { Attach(position, buffer); }
 
         public void Attach(int position, ByteBuffer2 buffer)
         {
@@ -320,6 +324,8 @@ namespace com.wibu.cps.Runtime
             ErrorHelper.CheckVersion();
         }
 
+        void ITable.Reset(int position, ByteBuffer2 buffer) { Attach(position, buffer); }
+
         public void Attach(int position, ByteBuffer2 buffer)
         {
             table = new TableAccessor(position, buffer);
@@ -437,9 +443,9 @@ namespace com.wibu.cps.Runtime
         private ValueKind kind;
         private object payload;
 
-        public LicenseTableObject GetBs()
+        public Handle GetBs()
         {
-            return (this.As<LicenseTableObject>());
+            return (this.As<Handle>());
         }
 
         public RecordHolder GetCx()
@@ -489,9 +495,9 @@ namespace com.wibu.cps.Runtime
             return (this.As<UInt64Box>());
         }
 
-        public BlobHolder GetF5()
+        public ByteBuffer GetF5()
         {
-            return (this.As<BlobHolder>());
+            return (this.As<ByteBuffer>());
         }
 
         public static TaggedValue FromDd(ItemHolder value)
@@ -518,7 +524,7 @@ namespace com.wibu.cps.Runtime
             SetPayload(null);
         }
 
-        public static TaggedValue FromF5(BlobHolder value)
+        public static TaggedValue FromF5(ByteBuffer value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Blob);
@@ -552,7 +558,7 @@ namespace com.wibu.cps.Runtime
             return (this.As<EmptyTableBuilder>());
         }
 
-        public static TaggedValue FromMaZ(SessionTableObject value)
+        public static TaggedValue FromMaZ(RecordBuffer value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.SessionTable);
@@ -586,7 +592,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromBs(LicenseTableObject value)
+        public static TaggedValue FromBs(Handle value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.LicenseTable);
@@ -624,11 +630,11 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.SessionTable:
                 {
-                    return (SessionTable.Pack(builder, value.GetMaZ()).Value);
+                    return (ExtendedRecord.WriteRecord(builder, value.GetMaZ()).Value);
                 }
                 case ValueKind.LicenseTable:
                 {
-                    return (LicenseTable.Pack(builder, value.GetBs()).Value);
+                    return (Section.CreateFrom(builder, value.GetBs()).Value);
                 }
                 case ValueKind.UInt:
                 {
@@ -648,7 +654,7 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.Entry:
                 {
-                    return (EntryTable.Pack(builder, value.GetAk()).Value);
+                    return (FlatTable.PackFrom(builder, value.GetAk()).Value);
                 }
                 case ValueKind.UIntValue:
                 {
@@ -668,11 +674,11 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.Record:
                 {
-                    return (RecordTable.Pack(builder, value.GetCx()).Value);
+                    return (RecordField.WriteFromHolder(builder, value.GetCx()).Value);
                 }
                 case ValueKind.Blob:
                 {
-                    return (BlobTable.Pack(builder, value.GetF5()).Value);
+                    return (ByteSequence.WriteBuffer(builder, value.GetF5()).Value);
                 }
                 default:
                 {
@@ -681,9 +687,9 @@ namespace com.wibu.cps.Runtime
             }
         }
 
-        public SessionTableObject GetMaZ()
+        public RecordBuffer GetMaZ()
         {
-            return (this.As<SessionTableObject>());
+            return (this.As<RecordBuffer>());
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -738,7 +744,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromAk(EntryHolder value)
+        public static TaggedValue FromAk(TableBuilder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Entry);
@@ -746,9 +752,9 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public EntryHolder GetAk()
+        public TableBuilder GetAk()
         {
-            return (this.As<EntryHolder>());
+            return (this.As<TableBuilder>());
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -800,12 +806,12 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.SessionTable:
                 {
-                    result = ExtendedMessageVerifier.Verify(verifier, position);
+                    result = RecordValidator.IsValidRecord(verifier, position);
                     break;
                 }
                 case ValueKind.LicenseTable:
                 {
-                    result = HeaderVerifier.Verify(verifier, position);
+                    result = Alignment4Checks.IsValidLayout4(verifier, position);
                     break;
                 }
                 case ValueKind.UInt:
@@ -830,7 +836,7 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.Entry:
                 {
-                    result = EntryVerifier.Verify(verifier, position);
+                    result = FlagsTableVerifier.Verify(verifier, position);
                     break;
                 }
                 case ValueKind.UIntValue:
@@ -845,7 +851,7 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.OptionalUInt:
                 {
-                    result = OptionalUIntTableVerifier.Verify(verifier, position);
+                    result = LongTableVerifier.Verify(verifier, position);
                     break;
                 }
                 case ValueKind.UInt64:
@@ -855,12 +861,12 @@ namespace com.wibu.cps.Runtime
                 }
                 case ValueKind.Record:
                 {
-                    result = RecordVerifier.Verify(verifier, position);
+                    result = RecordChecks.Verify(verifier, position);
                     break;
                 }
                 case ValueKind.Blob:
                 {
-                    result = BlobVerifier.Verify(verifier, position);
+                    result = FlagPredicate.IsFlagSet(verifier, position);
                     break;
                 }
                 default:

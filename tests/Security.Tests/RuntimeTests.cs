@@ -1,0 +1,185 @@
+using com.wibu.cps.Runtime;
+using Xunit;
+using Payload = com.wibu.cps.Runtime.ByteBuffer;
+
+namespace Security.Tests;
+
+/// <summary>Part 004's protection runtime: tagged values in unions, the buffer verifier and the struct marshaller.</summary>
+public class RuntimeTests
+{
+	private static byte[] Finish(Builder builder, int root)
+	{
+		builder.Finish(root);
+		return builder.DataBuffer().ToSizedArray();
+	}
+
+	/// <summary>A tagged value serialized and wrapped in a union of its kind, as the buffer's root.</summary>
+	private static byte[] UnionBytes(TaggedValue value)
+	{
+		var builder = new Builder(64);
+		int offset = TaggedValue.Serialize(builder, value);
+		return Finish(builder, UnionValue.CreateUnion(builder, (UnionKind)(byte)value.GetKind(), offset).Value);
+	}
+
+	private static UnionValue Read(byte[] bytes) => UnionValue.FromBytes(new ByteBuffer2(bytes));
+
+	private static Payload PayloadOf(params byte[] items)
+	{
+		var payload = new Payload();
+		payload.SetItems(items.ToList());
+		return payload;
+	}
+
+	/// <summary>One tagged value of each kind, with the check that reads it back from its union.</summary>
+	private static List<(TaggedValue Value, Action<UnionValue> Check)> Cases()
+	{
+		var intHolder = new IntHolder(); intHolder.SetValue(-5);
+		var uintHolder = new UIntHolder(); uintHolder.SetValue(7);
+		var counter = new CounterHolder(); counter.SetValue(9);
+		var pair = new UIntUShortHolder(); pair.SetFirst(1); pair.SetSecond(2);
+		var integer = new IntegerHolder(); integer.SetValue(3);
+		var uintValue = new UIntValue(); uintValue.SetValue(11);
+		var optional = new OptionalUIntValue(); optional.SetValue(12);
+		var big = new UInt64Box(); big.SetValue(ulong.MaxValue);
+		var record = new RecordHolder(); record.SetKind(RecordKind.Enabled); record.SetName("rec");
+		var entry = new TableBuilder(); entry.SetOffset(5); entry.SetData(new List<byte> { 1, 2 }); entry.SetVTable(new List<byte> { 3 });
+		var item = new ItemHolder(); item.SetIdentifier(21); item.SetRevision(2); item.SetData(new List<byte> { 8 }); item.SetChecksum(99);
+		var segment = new ByteBufferHolder(); segment.SetBuffer(PayloadOf(4, 5));
+		var session = new RecordBuffer(); session.SetPrimary(PayloadOf(1)); session.SetTertiary(PayloadOf(3)); session.GetExtra().GetData()[15] = 0xAB; session.GetMeta().GetData()[63] = 0xCD;
+		var handle = new Handle(); handle.SetOffset(77);
+
+		return new()
+		{
+			(TaggedValue.FromV9T(intHolder), u => Assert.Equal(-5, u.GetTable<IntField>().Value.GetValue())),
+			(TaggedValue.FromDgs(uintHolder), u => Assert.Equal(7u, u.GetTable<UIntField>().Value.Value())),
+			(TaggedValue.FromBk(counter), u => Assert.Equal(9, u.GetTable<CounterField>().Value.GetValue())),
+			(TaggedValue.FromBf(pair), u => Assert.Equal((1u, (ushort)2), (u.GetTable<UIntUShortField>().Value.GetFirst(), u.GetTable<UIntUShortField>().Value.GetSecond()))),
+			(TaggedValue.FromAw(integer), u => Assert.Equal(3u, u.GetTable<IntegerField>().Value.Value())),
+			(TaggedValue.FromBw(uintValue), u => Assert.Equal(11u, u.GetTable<UIntTable>().Value.Value())),
+			(TaggedValue.FromYxs(optional), u => Assert.Equal(12u, u.GetTable<OptionalUIntTable>().Value.Value())),
+			(TaggedValue.FromUInt64Box(big), u => Assert.Equal(ulong.MaxValue, u.GetTable<UInt64Value>().Value.GetValue())),
+			(TaggedValue.FromCx(record), u => Assert.Equal((RecordKind.Enabled, "rec"), (u.GetWTRun().GetKind(), u.GetWTRun().GetName()))),
+			(TaggedValue.FromAk(entry), u =>
+			{
+				var read = u.GetBt().ToBuilder();
+				Assert.Equal(5u, read.Offset());
+				Assert.Equal(new byte[] { 1, 2 }, read.Data());
+				Assert.Equal(new byte[] { 3 }, read.VTable());
+			}),
+			(TaggedValue.FromDd(item), u =>
+			{
+				var read = u.GetTable<ItemTable>().Value;
+				Assert.Equal((21u, 2u, 99u), (read.Identifier(), read.Revision(), read.Checksum()));
+				Assert.Equal(new byte[] { 8 }, read.Data());
+			}),
+			(TaggedValue.FromAo(segment), u => Assert.Equal(new byte[] { 4, 5 }, u.GetBl().CreateBuffer().GetBuffer().GetItems())),
+			(TaggedValue.FromMaZ(session), u =>
+			{
+				var read = u.GetGauge().CreateWriter();
+				Assert.Equal(new byte[] { 1 }, read.GetPrimary().GetItems());
+				Assert.Null(read.GetSecondary());
+				Assert.Equal(new byte[] { 3 }, read.GetTertiary().GetItems());
+				Assert.Equal(0xAB, read.GetExtra().GetData()[15]);
+				Assert.Equal(0xCD, read.GetMeta().GetData()[63]);
+			}),
+			(TaggedValue.FromBs(handle), u => Assert.Equal(77u, u.GetTable<Section>().Value.Offset)),
+			(TaggedValue.FromCf(new EmptyTableBuilder()), u => Assert.True(u.GetTable<EmptyTable2>().HasValue)),
+			(TaggedValue.FromF5(PayloadOf(9, 8)), u => Assert.Equal(new byte[] { 9, 8 }, u.GetCz().ToBytes())),
+		};
+	}
+
+	[Fact]
+	public void TaggedValues_OfEachKindRoundTripThroughAUnion()
+	{
+		var cases = Cases();
+		Assert.Equal(Enum.GetValues<ValueKind>().Length - 1, cases.Select(c => c.Value.GetKind()).Distinct().Count());
+
+		foreach (var (value, check) in cases)
+		{
+			var union = Read(UnionBytes(value));
+			Assert.Equal((byte)value.GetKind(), (byte)union.Kind);
+			check(union);
+		}
+	}
+
+	[Fact]
+	public void UnionValue_PacksToItsHolderAndBack()
+	{
+		var builder = new Builder(32);
+		var union = Read(Finish(builder, UnionValue.CreateUnion(builder, UnionKind.IntTable, IntTable.Create(builder, 42).Value).Value));
+
+		ValueHolder holder = union.Pack();
+		Assert.Equal(UnionKind.IntTable, holder.Inner.GetKind());
+		builder = new Builder(32);
+		var again = Read(Finish(builder, UnionValue.FromBuilder(builder, holder).Value));
+
+		Assert.Equal(42, again.GetCg().Value());
+	}
+
+	[Fact]
+	public void AbsentFieldsAndUnknownKinds_ReadAsDefaults()
+	{
+		var builder = new Builder(16);
+		var table = IntTable.Read(new ByteBuffer2(Finish(builder, IntTable.Create(builder, 0).Value)));
+		Assert.Equal(0, table.Value());
+		Assert.False(table.SetValue(1));
+
+		Assert.Equal(0, TaggedValue.Serialize(new Builder(16), new TaggedValue()));
+		builder = new Builder(16);
+		var empty = Read(Finish(builder, UnionValue.FromBuilder(builder, new ValueHolder()).Value));
+		Assert.Equal(UnionKind.None, empty.Kind);
+		Assert.Null(empty.GetTable<IntTable>());
+		Assert.Null(empty.Pack().Inner.GetValue());
+	}
+
+	private static bool Verify(byte[] bytes, VerifierOptions options = null) =>
+		new IVerifier(new ByteBuffer2(bytes), options).VerifyBuffer(null, false, Verifier.IsValid);
+
+	[Fact]
+	public void Verifier_AcceptsWhatTheBuilderWrote()
+	{
+		foreach (var (value, _) in Cases())
+			Assert.True(Verify(UnionBytes(value)), value.GetKind().ToString());
+
+		// An unknown kind is not checked against any table.
+		Assert.True(FieldValidatorDispatch.ValidateByKind(new IVerifier(new ByteBuffer2(new byte[8]), null), 200, 0));
+	}
+
+	[Fact]
+	public void Verifier_RejectsTruncatedBadVtableTooDeepAndUnterminatedString()
+	{
+		var record = new RecordHolder();
+		record.SetName("abc");
+		byte[] bytes = UnionBytes(TaggedValue.FromCx(record));
+		Assert.True(Verify(bytes));
+
+		Assert.False(Verify(bytes[..^6]));
+
+		byte[] badVtable = (byte[])bytes.Clone();
+		int root = BitConverter.ToInt32(bytes, 0);
+		BitConverter.GetBytes(-4000).CopyTo(badVtable, root);
+		Assert.False(Verify(badVtable));
+
+		Assert.False(new IVerifier(new ByteBuffer2(bytes), null).WithMaxDepth(1).VerifyBuffer(null, false, Verifier.IsValid));
+		Assert.True(new IVerifier(new ByteBuffer2(bytes), null).WithMaxDepth(2).VerifyBuffer(null, false, Verifier.IsValid));
+
+		byte[] unterminated = (byte[])bytes.Clone();
+		int name = bytes.AsSpan().IndexOf("abc\0"u8);
+		unterminated[name + 3] = (byte)'d';
+		Assert.False(Verify(unterminated));
+	}
+
+	[Fact]
+	public void MarshalLayout_CapturesAndReadsStructsWithNativePaddingAndPack()
+	{
+		var outer = new Outer { Code = 3, Nested = new Inner { Tag = 1, Value = -9 }, Last = 2, Count = 77 };
+		var layout = MarshalLayout.DefaultLayout;
+
+		List<byte> bytes = layout.CaptureBytes(outer);
+
+		Assert.Equal(NativeLayout.Bytes(outer), bytes);
+		Assert.Equal(NativeLayout.Bytes(new Packed { Tag = 1, Value = 2, Small = 3 }), layout.CaptureBytes(new Packed { Tag = 1, Value = 2, Small = 3 }));
+		Assert.Equal(outer, layout.ReadConditional<Outer>((address, size) => { System.Runtime.InteropServices.Marshal.Copy(bytes.ToArray(), 0, address, (int)size); return true; }));
+		Assert.Equal(default, layout.ReadConditional<Outer>((address, size) => false));
+	}
+}
