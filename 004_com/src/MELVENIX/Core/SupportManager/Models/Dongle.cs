@@ -3,7 +3,6 @@ using com.wibu.cps.Runtime;
 using MELVENIX.Core.License.CodeMeter;
 using MELVENIX.Core.License.CodeMeter.Interfaces;
 using MELVENIX.Core.SupportManager.API.Client;
-using MELVENIX.Core.SupportManager.API.Client.Objects;
 
 namespace MELVENIX.Core.SupportManager.Models
 {
@@ -14,5 +13,11 @@ namespace MELVENIX.Core.SupportManager.Models
     {
         public readonly string KeyNumber;
         public readonly List<ILicense> Licenses;
+
+        public Dongle(string keyNumber, List<ILicense> licenses)
+        {
+            KeyNumber = keyNumber;
+            Licenses = licenses;
+        }
     }
 }

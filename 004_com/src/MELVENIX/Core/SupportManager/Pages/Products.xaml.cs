@@ -1,24 +1,15 @@
-using MELVENIX.Core.SupportManager.API.Client.Models;
-using MELVENIX.Core.SupportManager.Commands;
-using MELVENIX.Core.SupportManager.Utilities;
-using MELVENIX.Core.SupportManager.Theme;
 using MELVENIX.Core.SupportManager.ViewModels;
 using MELVENIX.Core.SupportManager.Windows;
 using MELVENIX.Core.SupportManager.Properties;
 using System.Windows.Controls;
 using System.Windows;
-using static MELVENIX.Core.SupportManager.CodeMeter.CodeMeterUtility;
-using static MELVENIX.Core.SupportManager.Utilities.ProductDownloadUtility;
 using ListView = System.Windows.Controls.ListView;
-using Button = MELVENIX.Core.SupportManager.Theme.Button;
-using ComboBox = MELVENIX.Core.SupportManager.Theme.ComboBox;
 using System.Net.Http;
 using System.Text.Json;
 using MELVENIX.Core.License.CodeMeter;
 using System.Windows.Interop;
 using Microsoft.Win32;
 using System.Security.Policy;
-using static MELVENIX.Core.SupportManager.Utilities.ProductDownloadUtility;
 using MELVENIX.Core.License.CodeMeter;
 using System.Windows.Automation.Peers;
 
@@ -46,6 +37,21 @@ namespace MELVENIX.Core.SupportManager.Pages
         {
             FillInStackPanels();
 
+        }
+
+        /// <summary>
+        /// One ProductInfo for each tool, in the panel its ProductInfoType names.
+        /// </summary>
+        private void FillInStackPanels()
+        {
+            foreach (var tool in productsVM.Tools)
+            {
+                var type = productsVM.GetProductInfoType(tool);
+                var info = new UserControls.ProductInfo(App.Api, productsVM.LicenseFor(tool)?.KeyNumber, type, tool, ProductsViewModel.ToolPath(tool));
+                StackPanel panel = type == ProductInfoViewModel.ProductInfoType.Installed ? StackPanelInstalled
+                    : type == ProductInfoViewModel.ProductInfoType.Available ? StackPanelAvailable : StackPanelUnavailable;
+                panel.Children.Add(info);
+            }
         }
     }
 }

@@ -13,5 +13,11 @@ namespace MELVENIX.Core.SupportManager.UserControls
             // Must run first: it creates TextBlockTitle and TextBlockBody.
             InitializeComponent();
         }
+
+        public NewsBlock(string title, string body) : this()
+        {
+            TextBlockTitle.Text = title;
+            TextBlockBody.Text = body;
+        }
     }
 }

@@ -13,5 +13,10 @@ namespace MELVENIX.Core.SupportManager.UserControls.CodeMeter
             // Must run first: it creates the named elements declared in the XAML.
             InitializeComponent();
         }
+
+        public NoKeysFound(string productName) : this()
+        {
+            ProductName.Content = productName;
+        }
     }
 }

@@ -1,0 +1,12 @@
+using System;
+
+namespace MELVENIX.Core.SupportManager.Annotations
+{
+    /// <summary>
+    /// Marks a value that is never null.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Field)]
+    public sealed class NotNullAttribute : Attribute
+    {
+    }
+}
