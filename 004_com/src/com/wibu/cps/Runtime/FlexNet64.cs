@@ -572,8 +572,8 @@ namespace com.wibu.cps.Runtime
                 fieldLayout.ApplyPacking(pack);
                 layout.AddField(fieldLayout);
             }
-            // The size is taken from the attribute after all fields are added, so it is never
-            // computed from the fields here.
+            // The attribute's size is applied after all fields are added; it is kept only when it
+            // is larger than the size the fields give.
             layout.SetSize((uint)type.StructLayoutAttribute.Size);
             return layout;
         }
