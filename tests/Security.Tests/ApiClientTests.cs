@@ -23,8 +23,8 @@ public sealed class SupportServerFixture : IDisposable
 		Write("api/news.json", """[{"title":"Release","message":"Version 2.4 is out","icon":"info"}]""");
 		Write("api/helpdesk/faq.json", """[{"title":"How?","message":"Like this."}]""");
 		Write("api/software/tools.json", """[{"toolName":"Designer","versionNumber":"3.1","releaseDateTime":"2026-05-04T00:00:00","releaseNotes":[{"version":"3.1","fixes":[{"title":"Crash","description":"Fixed a crash"}],"newFeatures":[{"title":"Export","description":"PDF export"}],"knownIssues":[]}]}]""");
-		Write("api/software/tools/Designer/versions.json", """[{"path":"designer/setup-3.1.exe","version":"3.1","container":"130-1","releaseDateTime":"2026-05-04T00:00:00"}]""");
-		Write("files/designer/setup-3.1.exe", "installer bytes");
+		Write("api/software/tools/Designer/versions.json", """[{"path":"designer/setup-3.1+hf1.exe","version":"3.1","container":"130-1","releaseDateTime":"2026-05-04T00:00:00"}]""");
+		Write("files/designer/setup-3.1+hf1.exe", "installer bytes");
 		Write("api/codemeter/keyupdates/3-1234567.json", """[{"keyNumber":"3-1234567","upDateTime":"2026-11-02T10:00:00"}]""");
 
 		string dll = Path.Combine(TestSupport.RepoRoot, "stubs", "SupportServer", "bin", "Debug", "net10.0", "SupportServer.dll");
@@ -128,6 +128,7 @@ public class ApiClientTests : IClassFixture<SupportServerFixture>
 		Assert.Equal(ESupportType.FeatureRequest, types.GetSupportTypeFromString("FeatureRequest"));
 		Assert.Equal("Feature request", types.GetFriendlyNameForSupportType(ESupportType.FeatureRequest));
 		Assert.Throws<ArgumentException>(() => types.GetSupportTypeFromString("Complaint"));
+		Assert.Throws<ArgumentException>(() => types.GetSupportTypeFromString("9"));
 	}
 
 	[Fact]
@@ -143,9 +144,9 @@ public class ApiClientTests : IClassFixture<SupportServerFixture>
 		Assert.Empty(notes.KnownIssues);
 
 		var version = Assert.Single(software.GetToolVersions("Designer"));
-		Assert.Equal(("designer/setup-3.1.exe", "3.1", "130-1"), (version.Path, version.Version, version.Container));
+		Assert.Equal(("designer/setup-3.1+hf1.exe", "3.1", "130-1"), (version.Path, version.Version, version.Container));
 		string link = software.GetDownloadLink(version);
-		Assert.Contains("location=designer/setup-3.1.exe", link);
+		Assert.Contains("location=designer%2Fsetup-3.1%2Bhf1.exe", link);
 		Assert.Contains("container=130-1", link);
 
 		string target = Path.Combine(TestSupport.NewFolder(), "setup.exe");

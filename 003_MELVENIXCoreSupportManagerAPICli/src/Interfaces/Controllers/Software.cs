@@ -16,7 +16,7 @@ internal class Software : ISoftware
 
 	public IEnumerable<IToolVersion> GetToolVersions(string toolName) => _client.Get<List<ToolVersion>>(new RestRequest("software/tools/{tool}/versions").AddUrlSegment("tool", toolName));
 
-	public string GetDownloadLink(IToolVersion version) => new Uri(_client.Options.BaseUrl, $"software/download?location={version.Path}&container={version.Container}").ToString();
+	public string GetDownloadLink(IToolVersion version) => new Uri(_client.Options.BaseUrl, $"software/download?location={Uri.EscapeDataString(version.Path)}&container={Uri.EscapeDataString(version.Container)}").ToString();
 
 	public bool Download(IToolVersion version, string fileName)
 	{

@@ -18,7 +18,9 @@ internal class SupportType : ISupportType
 	/// <summary>
 	/// Throws an ArgumentException for a name that is no support type.
 	/// </summary>
-	public ESupportType GetSupportTypeFromString(string SupportTypeName) => Enum.Parse<ESupportType>(SupportTypeName);
+	public ESupportType GetSupportTypeFromString(string SupportTypeName) => Enum.IsDefined(typeof(ESupportType), SupportTypeName)
+		? Enum.Parse<ESupportType>(SupportTypeName)
+		: throw new ArgumentException($"{SupportTypeName} is no support type.", nameof(SupportTypeName));
 
 	public string GetFriendlyNameForSupportType(ESupportType Support) => FriendlyNames[Support];
 }

@@ -27,14 +27,18 @@ namespace MELVENIX.Core.SupportManager
                 VersionInfo = typeof(App).Assembly.GetName().Version.ToString(),
                 Progress = "Loading..."
             };
+            splash.DataContext = splash;
+            // The main window loads once the splash has been painted.
+            splash.ContentRendered += (sender, args) =>
+            {
+                Api = new Connector(new APIDetails { Server = Settings.Default.ApiServer, Port = Settings.Default.ApiPort, Folder = Settings.Default.ApiFolder, UseTLS = Settings.Default.ApiUseTLS });
+                MainWindow = new MainWindow(Api);
+                MainWindow.Show();
+                splash.Close();
+
+                new AutoUpdater(Api).Run();
+            };
             splash.Show();
-
-            Api = new Connector(new APIDetails { Server = Settings.Default.ApiServer, Port = Settings.Default.ApiPort, Folder = Settings.Default.ApiFolder, UseTLS = Settings.Default.ApiUseTLS });
-            MainWindow = new MainWindow(Api);
-            MainWindow.Show();
-            splash.Close();
-
-            new AutoUpdater(Api).Run();
         }
     }
 }
