@@ -84,8 +84,10 @@ namespace MELVENIX.Core.AutoUpdate
 			var loc = uri.IndexOf("location=") + 9;
 			var len = uri.IndexOf("container=") - loc;
 			labelStatus.Text = "Downloading " + uri.Substring(loc, len);
-			// NOTE: get a temporary file that ends with .exe so it can be executed later
-			string temp_file = Path.GetTempFileName() + ".exe";
+			// NOTE: get a temporary file that ends with .exe so it can be executed later;
+			// the empty file that gives the name is removed with it
+			string temp_name = Path.GetTempFileName();
+			string temp_file = temp_name + ".exe";
 
 			await this.Download(uri, temp_file);
 
@@ -118,11 +120,14 @@ namespace MELVENIX.Core.AutoUpdate
 				await Task.WhenAny(this.eventHandled.Task, Task.Delay(60 * 1000));
 				await Task.Delay(1000);
 			}
-			catch { }
+			catch (Exception)
+			{
+				MessageBox.Show("Error occurred while starting the update, the installed version is kept");
+			}
 			finally
 			{
-				// remove file no matter what happens
-				try { File.Delete(temp_file); }
+				// remove files no matter what happens
+				try { File.Delete(temp_file); File.Delete(temp_name); }
 				catch { }
 			}
 		}
@@ -173,8 +178,10 @@ namespace MELVENIX.Core.AutoUpdate
 			{
 				using (WebClient wc = new WebClient())
 				{
-					Uri proxyUri = WebRequest.GetSystemWebProxy().GetProxy(new Uri("http://www.melvenix.com"));
-					wc.Proxy = new WebProxy(proxyUri, false);
+					Uri site = new Uri("http://www.melvenix.com");
+					Uri proxyUri = WebRequest.GetSystemWebProxy().GetProxy(site);
+					// The lookup gives the site itself back when no proxy is set; then connect directly.
+					wc.Proxy = proxyUri == site ? null : new WebProxy(proxyUri, false);
 					if (wc.Proxy is not null && proxyUri?.OriginalString is string proxyName && proxyName.Trim().Length > 0)
 					{
 						var loc = uri.IndexOf("location=") + 9;

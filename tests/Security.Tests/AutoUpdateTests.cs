@@ -10,12 +10,13 @@ public class AutoUpdateTests
 	private static readonly string Exe = Path.Combine(TestSupport.RepoRoot, "001_MELVENIXCoreAutoUpdate", "bin", "Debug", "net48", "AutoUpdate.exe");
 	private static readonly string InstallerExe = Path.Combine(TestSupport.RepoRoot, "tests", "Security.Tests", "Installer", "bin", "Debug", "net48", "Installer.exe");
 
-	/// <summary>Serves the bytes on every request until disposed.</summary>
+	/// <summary>Serves the bytes on every request until disposed, under this machine's name, which no proxy bypass covers.</summary>
 	private static HttpListener Serve(byte[] body, out string baseUri)
 	{
-		baseUri = $"http://127.0.0.1:{TestSupport.FreePort()}/";
+		int port = TestSupport.FreePort();
+		baseUri = $"http://{Dns.GetHostName()}:{port}/";
 		var listener = new HttpListener();
-		listener.Prefixes.Add(baseUri);
+		listener.Prefixes.Add($"http://+:{port}/");
 		listener.Start();
 		_ = Task.Run(async () =>
 		{
@@ -34,6 +35,9 @@ public class AutoUpdateTests
 	{
 		var psi = new ProcessStartInfo("xvfb-run", "-a mono \"" + Exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")));
 		psi.Environment["TMPDIR"] = tempDir;
+		// No system proxy is set.
+		psi.Environment.Remove("http_proxy");
+		psi.Environment.Remove("HTTP_PROXY");
 		return psi;
 	}
 

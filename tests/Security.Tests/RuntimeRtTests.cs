@@ -135,6 +135,8 @@ public class RuntimeRtTests
 		Assert.Equal(NativeLayout.Bytes(outer), outerBytes);
 		Assert.Equal(NativeLayout.Bytes(packed), packedBytes);
 		Assert.Equal(7, packedBytes.Count);
+		var packedTail = new PackedTail { Tag = 1, Nested = new Tail { Value = 2, Tag = 3 }, Last = 4 };
+		Assert.Equal(NativeLayout.Bytes(packedTail), MarshalLayout.DefaultLayout.ToByteList(packedTail));
 		Assert.Equal(outer, MarshalLayout.DefaultLayout.ReadStruct<Outer>((ptr, size) => { Marshal.Copy(outerBytes.ToArray(), 0, ptr, (int)size); return true; }));
 		Assert.Equal(default, MarshalLayout.DefaultLayout.ReadStruct<Outer>((ptr, size) => { Marshal.Copy(outerBytes.ToArray(), 0, ptr, (int)size); return false; }));
 	}
@@ -161,3 +163,9 @@ internal struct Outer { public short Code; public Inner Nested; public byte Last
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 internal struct Packed { public byte Tag; public int Value; public ushort Small; }
+
+[StructLayout(LayoutKind.Sequential)]
+internal struct Tail { public int Value; public byte Tag; }
+
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+internal struct PackedTail { public byte Tag; public Tail Nested; public byte Last; }

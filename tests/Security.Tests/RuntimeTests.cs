@@ -170,6 +170,22 @@ public class RuntimeTests
 	}
 
 	[Fact]
+	public void Verifier_RejectsFieldsPastTheEndAndUnionVectorsWithoutValues()
+	{
+		// Vtable at 0 (size 6, table size 8, slot 4 at +4), table at 8, its slot 4 field at 12: two bytes, then four.
+		byte[] shortField = { 6, 0, 8, 0, 4, 0, 0, 0, 8, 0, 0, 0, 42, 0 };
+		byte[] fullField = { 6, 0, 8, 0, 4, 0, 0, 0, 8, 0, 0, 0, 42, 0, 0, 0 };
+		Assert.False(UIntReadChecks.Verify(new IVerifier(new ByteBuffer2(shortField), null), 8));
+		Assert.False(IntReadChecks.Verify(new IVerifier(new ByteBuffer2(shortField), null), 8));
+		Assert.True(UIntReadChecks.Verify(new IVerifier(new ByteBuffer2(fullField), null), 8));
+		Assert.False(new IVerifier(new ByteBuffer2(shortField), null).VerifyNestedBuffer(8, 4, null, false));
+
+		// Root offset to a vector of one offset at 28; table at 12 with a union type vector at 20 and no value vector.
+		byte[] typesOnly = { 28, 0, 0, 0, 8, 0, 8, 0, 4, 0, 0, 0, 8, 0, 0, 0, 4, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 4, 0, 0, 0, 0, 0, 0, 0 };
+		Assert.False(new IVerifier(new ByteBuffer2(typesOnly), null).VerifyUnionVector(12, 4, 6, (verifier, type, position) => true, false));
+	}
+
+	[Fact]
 	public void MarshalLayout_CapturesAndReadsStructsWithNativePaddingAndPack()
 	{
 		var outer = new Outer { Code = 3, Nested = new Inner { Tag = 1, Value = -9 }, Last = 2, Count = 77 };
@@ -179,6 +195,8 @@ public class RuntimeTests
 
 		Assert.Equal(NativeLayout.Bytes(outer), bytes);
 		Assert.Equal(NativeLayout.Bytes(new Packed { Tag = 1, Value = 2, Small = 3 }), layout.CaptureBytes(new Packed { Tag = 1, Value = 2, Small = 3 }));
+		var packedTail = new PackedTail { Tag = 1, Nested = new Tail { Value = 2, Tag = 3 }, Last = 4 };
+		Assert.Equal(NativeLayout.Bytes(packedTail), layout.CaptureBytes(packedTail));
 		Assert.Equal(outer, layout.ReadConditional<Outer>((address, size) => { System.Runtime.InteropServices.Marshal.Copy(bytes.ToArray(), 0, address, (int)size); return true; }));
 		Assert.Equal(default, layout.ReadConditional<Outer>((address, size) => false));
 	}

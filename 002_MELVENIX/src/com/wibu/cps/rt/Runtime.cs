@@ -336,6 +336,8 @@ namespace com.wibu.cps.rt
                 memberLayout.RestrictAlignment(packing);
                 layout.AddChild(memberLayout);
             }
+            // Padded to its own alignment here, before an outer Pack can lower that alignment.
+            layout.EnsureOffset(layout.AlignedOffset());
 
             // Size from StructLayoutAttribute; 0 leaves the computed size unchanged.
             layout.EnsureOffset((uint)type.StructLayoutAttribute.Size);

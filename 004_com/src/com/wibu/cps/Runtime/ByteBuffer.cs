@@ -513,7 +513,7 @@ namespace com.wibu.cps.Runtime
             }
             uint typeVectorPos = GetIndirectOffset(fieldPos);
             fieldPos = GetFieldPosition(tablePos, valueVOffset);
-            if (!CheckIndirectOffset(fieldPos))
+            if (fieldPos == 0 || !CheckIndirectOffset(fieldPos))
             {
                 return false;
             }

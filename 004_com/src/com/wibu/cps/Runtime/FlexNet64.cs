@@ -572,6 +572,8 @@ namespace com.wibu.cps.Runtime
                 fieldLayout.ApplyPacking(pack);
                 layout.AddField(fieldLayout);
             }
+            // Padded to its own alignment here, before an outer Pack can lower that alignment.
+            layout.SetSize(layout.GetSize());
             // The attribute's size is applied after all fields are added; it is kept only when it
             // is larger than the size the fields give.
             layout.SetSize((uint)type.StructLayoutAttribute.Size);

@@ -10,7 +10,6 @@ public static class UIntReadChecks
 {
 	public static bool Verify(IVerifier verifier, uint tablePosition)
 	{
-		// Slot 4 is checked with size and alignment 1, unlike the write-side check, which uses 4.
-		return verifier.o0qkqrFUUUxtD9nGCR5cgo(tablePosition) && verifier.ahh(tablePosition, 4, 1uL, 1uL, false) && verifier.yUa5Gob9kH3W4GRt1GFa(tablePosition);
+		return verifier.o0qkqrFUUUxtD9nGCR5cgo(tablePosition) && verifier.ahh(tablePosition, 4, 4uL, 4uL, false) && verifier.yUa5Gob9kH3W4GRt1GFa(tablePosition);
 	}
 }

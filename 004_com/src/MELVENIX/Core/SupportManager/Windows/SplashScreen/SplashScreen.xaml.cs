@@ -5,7 +5,7 @@ namespace MELVENIX.Core.SupportManager.Windows.SplashScreen;
 
 public partial class SplashScreen : DynamicSplashScreen
 {
-    public string Progress { get; set; }
+    public string Progress { get { return (string)GetValue(ProgressProperty); } set { SetValue(ProgressProperty, value); } }
 
     public static readonly DependencyProperty ApplicationNameProperty = DependencyProperty.Register(@"ApplicationName", typeof(string), typeof(SplashScreen));
 
