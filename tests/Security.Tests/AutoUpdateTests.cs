@@ -7,7 +7,7 @@ namespace Security.Tests;
 /// <summary>Part 001: AutoUpdate.exe run with Mono under Xvfb against a loopback HTTP listener.</summary>
 public class AutoUpdateTests
 {
-	private static readonly string Exe = Path.Combine(TestSupport.RepoRoot, "001_MELVENIXCoreAutoUpdate", "bin", "Debug", "net48", "AutoUpdate.exe");
+	private static readonly string Exe = Path.Combine(TestSupport.RepoRoot, "MELVENIX.Core.AutoUpdate", "bin", "Debug", "net48", "AutoUpdate.exe");
 	private static readonly string InstallerExe = Path.Combine(TestSupport.RepoRoot, "tests", "Security.Tests", "Installer", "bin", "Debug", "net48", "Installer.exe");
 
 	/// <summary>Serves the bytes on every request until disposed, under this machine's name, which no proxy bypass covers.</summary>

@@ -7,7 +7,7 @@ namespace MELVENIX.Core.AutoUpdate
 		/// </summary>
 		private System.ComponentModel.IContainer components;
 
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label labelStatus;
 		private System.Windows.Forms.ProgressBar progressBar;
 
@@ -32,20 +32,20 @@ namespace MELVENIX.Core.AutoUpdate
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
+			this.labelTitle = new System.Windows.Forms.Label();
 			this.labelStatus = new System.Windows.Forms.Label();
 			this.progressBar = new System.Windows.Forms.ProgressBar();
 			this.SuspendLayout();
 			// 
-			// label1
+			// labelTitle
 			// 
-			this.label1.Location = new System.Drawing.Point(17, 127);
-			this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(757, 35);
-			this.label1.TabIndex = 0;
-			this.label1.Text = "Update software";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.labelTitle.Location = new System.Drawing.Point(17, 127);
+			this.labelTitle.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+			this.labelTitle.Name = "labelTitle";
+			this.labelTitle.Size = new System.Drawing.Size(757, 35);
+			this.labelTitle.TabIndex = 0;
+			this.labelTitle.Text = "Update software";
+			this.labelTitle.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// labelStatus
 			// 
@@ -74,7 +74,7 @@ namespace MELVENIX.Core.AutoUpdate
 			this.ControlBox = false;
 			this.Controls.Add(this.progressBar);
 			this.Controls.Add(this.labelStatus);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.labelTitle);
 			this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			this.Name = "AutoUpdate";
 			this.Text = "Support Manager download manager";

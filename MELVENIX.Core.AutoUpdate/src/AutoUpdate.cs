@@ -39,7 +39,7 @@ namespace MELVENIX.Core.AutoUpdate
 			}
 			else
 			{
-				label1.Text = $"Arguments incorrect: {args?.Length}";
+				labelTitle.Text = $"Arguments incorrect: {args?.Length}";
 			}
 			this.eventHandled = new TaskCompletionSource<bool>();
 		}
@@ -80,7 +80,7 @@ namespace MELVENIX.Core.AutoUpdate
 		/// </summary>
 		public async Task DoUpdate(string uri, bool silent = true)
 		{
-			label1.Text = "Update software";
+			labelTitle.Text = "Update software";
 			var loc = uri.IndexOf("location=") + 9;
 			var len = uri.IndexOf("container=") - loc;
 			labelStatus.Text = "Downloading " + uri.Substring(loc, len);
@@ -134,7 +134,7 @@ namespace MELVENIX.Core.AutoUpdate
 
 		public async Task DoDownload(string uri, string filename)
 		{
-			label1.Text = "Download software";
+			labelTitle.Text = "Download software";
 			var loc = uri.IndexOf("location=") + 9;
 			var len = uri.IndexOf("container=") - loc;
 			labelStatus.Text = "Downloading " + uri.Substring(loc, len);
@@ -170,9 +170,9 @@ namespace MELVENIX.Core.AutoUpdate
 		}
 
 		/// <summary>
-		/// Downloads file from uri and saves it to temp_file
+		/// Downloads file from uri and saves it to filename
 		/// </summary>
-		private async Task Download(string uri, string temp_file)
+		private async Task Download(string uri, string filename)
 		{
 			try
 			{
@@ -190,7 +190,7 @@ namespace MELVENIX.Core.AutoUpdate
 					}
 					wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(wc_DownloadProgressChanged);
 
-					await wc.DownloadFileTaskAsync(new Uri(uri), temp_file);
+					await wc.DownloadFileTaskAsync(new Uri(uri), filename);
 				}
 			}
 			catch (Exception)
