@@ -1,6 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
-using System.Runtime.CompilerServices;
-using com.wibu.cps.Runtime;
 namespace com.wibu.cps.Runtime;
 
 /// <summary>
