@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using com.wibu.cps.rt;
+using Google.FlatBuffers;
 using Xunit;
 
 namespace Security.Tests;
@@ -14,10 +15,10 @@ public class RuntimeRtTests
 		return payload;
 	}
 
-	private static ByteBuffer Finish(Builder builder, int root)
+	private static ByteBuffer Finish(FlatBufferBuilder builder, int root)
 	{
 		builder.Finish(root);
-		return new ByteBuffer(builder.DataBuffer().ToSizedArray());
+		return new ByteBuffer(builder.DataBuffer.ToSizedArray());
 	}
 
 	private static PageData Page()
@@ -32,8 +33,8 @@ public class RuntimeRtTests
 
 	private static ByteBuffer PageBuffer()
 	{
-		var builder = new Builder(64);
-		return Finish(builder, RootTable.Pack(builder, Page()).MFpKk7ID93u);
+		var builder = new FlatBufferBuilder(64);
+		return Finish(builder, RootTable.Pack(builder, Page()).Value);
 	}
 
 	[Fact]
@@ -51,13 +52,13 @@ public class RuntimeRtTests
 	[Fact]
 	public void ByteArrayTable_RoundTripsAndAnAbsentVectorReadsEmpty()
 	{
-		var builder = new Builder(16);
-		var table = ByteArrayTable.GetRootAs(Finish(builder, ByteArrayTable.Pack(builder, PayloadOf(5, 6, 7)).MFpKk7ID93u));
+		var builder = new FlatBufferBuilder(16);
+		var table = ByteArrayTable.GetRootAs(Finish(builder, ByteArrayTable.Pack(builder, PayloadOf(5, 6, 7)).Value));
 		Assert.Equal(new byte[] { 5, 6, 7 }, table.UnPack().Items());
 		Assert.Equal(new byte[] { 5, 6, 7 }, table.Data());
 
-		builder = new Builder(16);
-		var empty = ByteArrayTable.GetRootAs(Finish(builder, ByteArrayTable.Pack(builder, new Payload()).MFpKk7ID93u));
+		builder = new FlatBufferBuilder(16);
+		var empty = ByteArrayTable.GetRootAs(Finish(builder, ByteArrayTable.Pack(builder, new Payload()).Value));
 		Assert.Empty(empty.UnPack().Items());
 		Assert.Equal(0, empty.ByteAt(0));
 		Assert.False(empty.SetByte(0, 1));
@@ -68,15 +69,15 @@ public class RuntimeRtTests
 	{
 		var item = new ItemDraft();
 		item.SetIdentifier(7); item.SetRevision(2); item.SetChecksum(99); item.SetDataBytes(new List<byte> { 4, 5 });
-		var builder = new Builder(32);
-		var itemRead = ItemRecord.FromCursor(Finish(builder, ItemRecord.WriteDraft(builder, item).MFpKk7ID93u)).ToDraft();
+		var builder = new FlatBufferBuilder(32);
+		var itemRead = ItemRecord.FromCursor(Finish(builder, ItemRecord.WriteDraft(builder, item).Value)).ToDraft();
 		Assert.Equal((7u, 2u, 99u), (itemRead.GetIdentifier(), itemRead.GetRevision(), itemRead.GetChecksum()));
 		Assert.Equal(new byte[] { 4, 5 }, itemRead.GetDataBytes());
 
 		var entry = new EntryDraft();
 		entry.SetIdentifier(3); entry.SetBlobData(new List<byte> { 1 }); entry.SetTagData(new List<byte> { 2, 2 });
-		builder = new Builder(32);
-		var entryRecord = EntryRecord.EntryFromCursor(Finish(builder, EntryRecord.WriteDraft(builder, entry).MFpKk7ID93u));
+		builder = new FlatBufferBuilder(32);
+		var entryRecord = EntryRecord.EntryFromCursor(Finish(builder, EntryRecord.WriteDraft(builder, entry).Value));
 		var entryRead = entryRecord.ToEntryDraft();
 		Assert.Equal(3u, entryRead.GetIdentifier());
 		Assert.Equal(new byte[] { 1 }, entryRead.GetBlobData());
@@ -84,8 +85,8 @@ public class RuntimeRtTests
 
 		var handle = new HandleDraft();
 		handle.SetHandleValue(0xCAFE);
-		builder = new Builder(16);
-		var handleRecord = HandleRecord.HandleFromCursor(Finish(builder, HandleRecord.WriteHandleDraft(builder, handle).MFpKk7ID93u));
+		builder = new FlatBufferBuilder(16);
+		var handleRecord = HandleRecord.HandleFromCursor(Finish(builder, HandleRecord.WriteHandleDraft(builder, handle).Value));
 		Assert.Equal(0xCAFEu, handleRecord.ToHandleDraft().GetHandleValue());
 		Assert.True(handleRecord.TrySetHandleId(1));
 		Assert.Equal(1u, handleRecord.GetHandleId());
@@ -95,18 +96,18 @@ public class RuntimeRtTests
 	public void Validators_AcceptWhatTheBuildersWroteAndRejectTruncatedOrCorruptedBuffers()
 	{
 		byte[] page = PageBuffer().ToSizedArray();
-		var builder = new Builder(16);
-		byte[] handle = Finish(builder, HandleRecord.WriteHandle(builder, 5).MFpKk7ID93u).ToSizedArray();
+		var builder = new FlatBufferBuilder(16);
+		byte[] handle = Finish(builder, HandleRecord.WriteHandle(builder, 5).Value).ToSizedArray();
 		var item = new ItemDraft();
 		item.SetDataBytes(new List<byte> { 1 });
-		builder = new Builder(16);
-		byte[] record = Finish(builder, ItemRecord.WriteDraft(builder, item).MFpKk7ID93u).ToSizedArray();
+		builder = new FlatBufferBuilder(16);
+		byte[] record = Finish(builder, ItemRecord.WriteDraft(builder, item).Value).ToSizedArray();
 		var entry = new EntryDraft();
 		entry.SetTagData(new List<byte> { 1 });
-		builder = new Builder(16);
-		byte[] shortRecord = Finish(builder, EntryRecord.WriteDraft(builder, entry).MFpKk7ID93u).ToSizedArray();
+		builder = new FlatBufferBuilder(16);
+		byte[] shortRecord = Finish(builder, EntryRecord.WriteDraft(builder, entry).Value).ToSizedArray();
 
-		static bool Valid(byte[] bytes, dj validator) => new BitReader(new ByteBuffer(bytes)).VerifyBuffer(validator);
+		static bool Valid(byte[] bytes, VerifyTableAction validator) => new Verifier(new ByteBuffer(bytes)).VerifyBuffer(null, false, validator);
 
 		Assert.True(Valid(page, FrameChecks.IsValidFrame));
 		Assert.True(Valid(handle, HeaderValidator.IsValidHeader));

@@ -10,12 +10,12 @@ using System.Runtime.CompilerServices;
 namespace com.wibu.cps.rt
 {
     /// <summary>
-    /// Computes native size and alignment of a value; Offset is the running size and Children
+    /// Computes native size and alignment of a value; Size is the running size and Children
     /// records each member with its byte offset.
     /// </summary>
     internal class LayoutNode
     {
-        internal uint Offset;
+        internal uint Size;
         internal byte Alignment;
         internal List<ValueTuple<LayoutNode, uint>> Children;
 
@@ -38,10 +38,10 @@ namespace com.wibu.cps.rt
             // out too small.
             Alignment =
                 Math.Max(Alignment, nextMember.Alignment);
-            uint offset = Align(Offset, nextMember.Alignment);
+            uint offset = Align(Size, nextMember.Alignment);
             // Adds the member's padded size, so an array-like stride is kept; for example byte (1)
             // then int32 (4,4) gives offset 4, size 8.
-            Offset = offset + nextMember.AlignedOffset();
+            Size = offset + nextMember.AlignedSize();
             Children.Add(
                 new ValueTuple<LayoutNode, uint>(nextMember, offset));
             return offset;
@@ -50,11 +50,11 @@ namespace com.wibu.cps.rt
         /// <summary>
         /// Total size rounded up to the node's alignment, as a C struct would be padded.
         /// </summary>
-        internal uint AlignedOffset() { return Align(Offset, Alignment); }
+        internal uint AlignedSize() { return Align(Size, Alignment); }
 
         internal LayoutNode(uint size, byte align)
         {
-            Offset = size;
+            Size = size;
             Alignment = align;
             Children = new List<ValueTuple<LayoutNode, uint>>();
         }
@@ -81,9 +81,9 @@ namespace com.wibu.cps.rt
         /// <summary>
         /// Keeps an explicit StructLayout Size only when it is larger than the computed size.
         /// </summary>
-        internal void EnsureOffset(uint size)
+        internal void EnsureSize(uint size)
         {
-            Offset = Math.Max(size, Offset);
+            Size = Math.Max(size, Size);
         }
     }
 
@@ -152,7 +152,7 @@ namespace com.wibu.cps.rt
 
         void ReadInt16(ref object structure, System.IntPtr sourcePtr)
         {
-            structure = (Int16)Marshal.ReadInt16(sourcePtr);
+            structure = Marshal.ReadInt16(sourcePtr);
         }
 
 
@@ -195,13 +195,13 @@ namespace com.wibu.cps.rt
 
         void ReadInt64(ref object structure, System.IntPtr sourcePtr)
         {
-            structure = (Int64)Marshal.ReadInt64(sourcePtr);
+            structure = Marshal.ReadInt64(sourcePtr);
         }
 
 
         void ReadInt32(ref object structure, System.IntPtr sourcePtr)
         {
-            structure = (Int32)Marshal.ReadInt32(sourcePtr);
+            structure = Marshal.ReadInt32(sourcePtr);
         }
 
         void ReadUInt32(ref object structure, System.IntPtr sourcePtr)
@@ -275,10 +275,10 @@ namespace com.wibu.cps.rt
             StoreByte(Convert.ToByte(value), destPtr);
         }
 
-        private uint FieldOffset(Type type)
+        private uint FieldSize(Type type)
         {
             // Size of the type including its trailing padding.
-            return GetLayout(type).AlignedOffset();
+            return GetLayout(type).AlignedSize();
         }
 
         internal LayoutNode GetLayout(Type type)
@@ -337,10 +337,10 @@ namespace com.wibu.cps.rt
                 layout.AddChild(memberLayout);
             }
             // Padded to its own alignment here, before an outer Pack can lower that alignment.
-            layout.EnsureOffset(layout.AlignedOffset());
+            layout.EnsureSize(layout.AlignedSize());
 
             // Size from StructLayoutAttribute; 0 leaves the computed size unchanged.
-            layout.EnsureOffset((uint)type.StructLayoutAttribute.Size);
+            layout.EnsureSize((uint)type.StructLayoutAttribute.Size);
 
             return layout;
         }

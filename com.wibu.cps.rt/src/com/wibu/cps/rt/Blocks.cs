@@ -1,3 +1,5 @@
+using Google.FlatBuffers;
+
 namespace com.wibu.cps.rt
 {
     /// <summary>
@@ -20,7 +22,7 @@ namespace com.wibu.cps.rt
             ByteBlockBox box = new ByteBlockBox();
             for (int index = 0; index < 16; index++)
             {
-                box.GetData()[index] = buffer.aal(position + index);
+                box.GetData()[index] = buffer.Get(position + index);
             }
             return box;
         }
@@ -29,7 +31,7 @@ namespace com.wibu.cps.rt
         /// A null box writes nothing. The builder fills from the end, so bytes 15 down to 0 are
         /// pushed and the block reads back in array order.
         /// </summary>
-        public static Offset<ByteBlockSlot> WriteFromBlockBox(Builder builder, ByteBlockBox box)
+        public static Offset<ByteBlockSlot> WriteFromBlockBox(FlatBufferBuilder builder, ByteBlockBox box)
         {
             if (box == null)
             {
@@ -40,7 +42,7 @@ namespace com.wibu.cps.rt
             {
                 builder.PutByte(box.GetData()[index - 1]);
             }
-            return new Offset<ByteBlockSlot>(builder.GetOffset());
+            return new Offset<ByteBlockSlot>(builder.Offset);
         }
     }
 
@@ -74,24 +76,24 @@ namespace com.wibu.cps.rt
         private int position;
         private ByteBuffer buffer;
 
-        public Color mb(int position, ByteBuffer buffer)
+        public Color Bind(int position, ByteBuffer buffer)
         {
             this.position = position;
             this.buffer = buffer;
             return this;
         }
 
-        public Metadata azuMlGV_nDM3()
+        public Metadata CreateMetadata()
         {
             Metadata metadata = new Metadata();
             for (int index = 0; index < 64; index++)
             {
-                metadata.GetData()[index] = buffer.aal(position + index);
+                metadata.GetData()[index] = buffer.Get(position + index);
             }
             return metadata;
         }
 
-        public static Offset<Color> mc(Builder builder, Metadata metadata)
+        public static Offset<Color> WriteFromMetadata(FlatBufferBuilder builder, Metadata metadata)
         {
             if (metadata == null)
             {
@@ -102,7 +104,7 @@ namespace com.wibu.cps.rt
             {
                 builder.PutByte(metadata.GetData()[index - 1]);
             }
-            return new Offset<Color>(builder.GetOffset());
+            return new Offset<Color>(builder.Offset);
         }
     }
 

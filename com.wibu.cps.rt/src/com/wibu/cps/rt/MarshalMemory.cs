@@ -12,7 +12,7 @@ namespace com.wibu.cps.rt
         /// </summary>
         private R TryAllocMarshalMem<T, R>(Func<IntPtr, int, R> action)
         {
-            int size = (int)GetLayout(typeof(T)).AlignedOffset();
+            int size = (int)GetLayout(typeof(T)).AlignedSize();
             IntPtr ptr = Marshal.AllocHGlobal(size);
             try
             {

@@ -1,12 +1,12 @@
-using com.wibu.cps.rt;
+using Google.FlatBuffers;
 namespace com.wibu.cps.rt {
     /// <summary>
     /// Only slot 4 is checked, with a size and an alignment of 4. All three checks must pass, and
     /// they short-circuit in this order.
     /// </summary>
     public static class HeaderValidator {
-        public static bool IsValidHeader(BitReader reader, uint tablePosition) {
-            return reader.d0yDePUsw9IhmXJwdDfTap(tablePosition) && reader._sp0feqZvt3iOfMx7(tablePosition, 4, 4ul, 4ul, false) && reader.abu(tablePosition);
+        public static bool IsValidHeader(Verifier reader, uint tablePosition) {
+            return reader.VerifyTableStart(tablePosition) && reader.VerifyField(tablePosition, 4, 4ul, 4ul, false) && reader.VerifyTableEnd(tablePosition);
         }
     }
     /// <summary>
@@ -14,148 +14,130 @@ namespace com.wibu.cps.rt {
     /// so slots 4 to 12 map to fields 0 to 4.
     /// </summary>
     public struct RootTable : IFlatObject {
-        private FieldAccessor accessor;
+        private Table accessor;
         [System.Runtime.CompilerServices.SpecialName]
         public System.Nullable<ByteBlockSlot> Position() {
-            // A zero from acz means the field is absent. Every getter in this struct treats zero
+            // A zero from __offset means the field is absent. Every getter in this struct treats zero
             // as "return null" rather than reading at the table start.
-            int offset = accessor.acz(10);
+            int offset = accessor.__offset(10);
             if (offset == 0) {
                 return default(System.Nullable<ByteBlockSlot>);
             }
-            ByteBlockSlot slot;
-            slot = default(ByteBlockSlot);
-            // Slot 10 is field 3, which is written through UfV9xVAyVjtjEIV like Tint. It is bound
-            // at the table position plus the offset, with no ggG8eEKA_6J90vuo hop as the
+            // Slot 10 is field 3, which is written through AddStruct like Tint. It is bound
+            // at the table position plus the offset, with no __indirect hop as the
             // byte-array fields use.
-            return new System.Nullable<ByteBlockSlot>(slot.Bind(offset + accessor.CdE9fzoPgjcDceqx(), accessor.xWGZ3UIaYs05()));
+            return new System.Nullable<ByteBlockSlot>(new ByteBlockSlot().Bind(offset + accessor.bb_pos, accessor.bb));
         }
         [System.Runtime.CompilerServices.SpecialName]
         public ByteBuffer Buffer() {
-            return accessor.xWGZ3UIaYs05();
+            return accessor.bb;
         }
-        public static Offset<RootTable> Finish(Builder builder) {
-            return new Offset<RootTable>(builder.zt4y_b5FOJNZ4O());
+        public static Offset<RootTable> Finish(FlatBufferBuilder builder) {
+            return new Offset<RootTable>(builder.EndTable());
         }
-        public static void AddCurrent(Builder builder, Offset<ByteArrayTable> current) {
+        public static void AddCurrent(FlatBufferBuilder builder, Offset<ByteArrayTable> current) {
             // Field index 2 is read back by Label() through slot 8. The stored name is "current",
             // so the name in PageData, the name in the builder and the name in the reader differ
             // for one field.
-            builder.WSy4oRucqqJ1KIs(2, current.MFpKk7ID93u, 0);
+            builder.AddOffset(2, current.Value, 0);
         }
         public static RootTable GetRootAs(ByteBuffer buffer) {
             return ReadRoot(buffer, default(RootTable));
         }
-        public static void AddColor(Builder builder, Offset<Color> color) {
-            // Field index 4 is read back by Tint() at slot 12. It shares the UfV9xVAyVjtjEIV call
+        public static void AddColor(FlatBufferBuilder builder, Offset<Color> color) {
+            // Field index 4 is read back by Tint() at slot 12. It shares the AddStruct call
             // with AddPoint, unlike the three byte-array fields.
-            builder.UfV9xVAyVjtjEIV(4, color.MFpKk7ID93u, 0);
+            builder.AddStruct(4, color.Value, 0);
         }
         [System.Runtime.CompilerServices.SpecialName]
         public System.Nullable<ByteArrayTable> Label() {
-            int offset = accessor.acz(8);
+            int offset = accessor.__offset(8);
             if (offset == 0) {
                 return default(System.Nullable<ByteArrayTable>);
             }
-            ByteArrayTable table;
-            table = default(ByteArrayTable);
-            // Title, Subtitle and Label go through ggG8eEKA_6J90vuo, unlike Position and Tint,
+            // Title, Subtitle and Label go through __indirect, unlike Position and Tint,
             // which take the raw table-relative position.
-            return new System.Nullable<ByteArrayTable>(table.Init(accessor.ggG8eEKA_6J90vuo(offset + accessor.CdE9fzoPgjcDceqx()), accessor.xWGZ3UIaYs05()));
+            return new System.Nullable<ByteArrayTable>(new ByteArrayTable().Init(accessor.__indirect(offset + accessor.bb_pos), accessor.bb));
         }
         [System.Runtime.CompilerServices.SpecialName]
         public System.Nullable<Color> Tint() {
-            int offset = accessor.acz(12);
+            int offset = accessor.__offset(12);
             if (offset == 0) {
                 return default(System.Nullable<Color>);
             }
-            Color color;
-            color = default(Color);
-            return new System.Nullable<Color>(color.mb(offset + accessor.CdE9fzoPgjcDceqx(), accessor.xWGZ3UIaYs05()));
+            return new System.Nullable<Color>(new Color().Bind(offset + accessor.bb_pos, accessor.bb));
         }
         [System.Runtime.CompilerServices.SpecialName]
         public System.Nullable<ByteArrayTable> Title() {
-            int offset = accessor.acz(4);
+            int offset = accessor.__offset(4);
             if (offset == 0) {
                 return default(System.Nullable<ByteArrayTable>);
             }
-            ByteArrayTable table;
-            table = default(ByteArrayTable);
-            return new System.Nullable<ByteArrayTable>(table.Init(accessor.ggG8eEKA_6J90vuo(offset + accessor.CdE9fzoPgjcDceqx()), accessor.xWGZ3UIaYs05()));
+            return new System.Nullable<ByteArrayTable>(new ByteArrayTable().Init(accessor.__indirect(offset + accessor.bb_pos), accessor.bb));
         }
-        public static void AddHeader(Builder builder, Offset<ByteArrayTable> header) {
+        public static void AddHeader(FlatBufferBuilder builder, Offset<ByteArrayTable> header) {
             // Field index 0 is read back by Title() through slot 4.
-            builder.WSy4oRucqqJ1KIs(0, header.MFpKk7ID93u, 0);
+            builder.AddOffset(0, header.Value, 0);
         }
-        public static void AddPoint(Builder builder, Offset<ByteBlockSlot> point) {
-            builder.UfV9xVAyVjtjEIV(3, point.MFpKk7ID93u, 0);
+        public static void AddPoint(FlatBufferBuilder builder, Offset<ByteBlockSlot> point) {
+            builder.AddStruct(3, point.Value, 0);
         }
-        public static void StartObject(Builder builder) {
+        public static void StartObject(FlatBufferBuilder builder) {
             // The 5 must stay equal to the number of fields. Slot 12, for field 4, is the highest
             // slot read.
-            builder.W1tIdgglDli_seuC(5);
+            builder.StartTable(5);
         }
         [System.Runtime.CompilerServices.SpecialName]
         public System.Nullable<ByteArrayTable> Subtitle() {
-            int offset = accessor.acz(6);
+            int offset = accessor.__offset(6);
             if (offset == 0) {
                 return default(System.Nullable<ByteArrayTable>);
             }
-            ByteArrayTable table;
-            table = default(ByteArrayTable);
-            return new System.Nullable<ByteArrayTable>(table.Init(accessor.ggG8eEKA_6J90vuo(offset + accessor.CdE9fzoPgjcDceqx()), accessor.xWGZ3UIaYs05()));
+            return new System.Nullable<ByteArrayTable>(new ByteArrayTable().Init(accessor.__indirect(offset + accessor.bb_pos), accessor.bb));
         }
         /// <summary>
         /// A null data gives a default offset and writes nothing. The three byte arrays are packed
-        /// before Create, so they already exist when Create starts the table with W1tIdgglDli_seuC.
+        /// before Create, so they already exist when Create starts the table with StartTable.
         /// </summary>
-        public static Offset<RootTable> Pack(Builder builder, PageData data) {
+        public static Offset<RootTable> Pack(FlatBufferBuilder builder, PageData data) {
             if (data == null) {
                 return default(Offset<RootTable>);
             }
             // A null Title, Subtitle or Name becomes a default offset and is still handed to
             // Create.
-            Offset<ByteArrayTable> titleOffset, subtitleOffset, nameOffset, empty, packedTitle;
+            Offset<ByteArrayTable> titleOffset, subtitleOffset, nameOffset;
             if (data.Title() != null) {
-                packedTitle = ByteArrayTable.Pack(builder, data.Title());
+                titleOffset = ByteArrayTable.Pack(builder, data.Title());
             } else {
-                empty = default(Offset<ByteArrayTable>);
-                packedTitle = empty;
+                titleOffset = default(Offset<ByteArrayTable>);
             }
-            titleOffset = packedTitle;
-            Offset<ByteArrayTable> packedSubtitle;
             if (data.Subtitle() != null) {
-                packedSubtitle = ByteArrayTable.Pack(builder, data.Subtitle());
+                subtitleOffset = ByteArrayTable.Pack(builder, data.Subtitle());
             } else {
-                empty = default(Offset<ByteArrayTable>);
-                packedSubtitle = empty;
+                subtitleOffset = default(Offset<ByteArrayTable>);
             }
-            subtitleOffset = packedSubtitle;
-            Offset<ByteArrayTable> packedName;
             if (data.Name() != null) {
-                packedName = ByteArrayTable.Pack(builder, data.Name());
+                nameOffset = ByteArrayTable.Pack(builder, data.Name());
             } else {
-                empty = default(Offset<ByteArrayTable>);
-                packedName = empty;
+                nameOffset = default(Offset<ByteArrayTable>);
             }
-            nameOffset = packedName;
             // The argument order must follow Create's header, description and current order, so
             // title, subtitle and name land in fields 0, 1 and 2.
             return Create(builder, titleOffset, subtitleOffset, nameOffset, data.Color(), data.Tint());
         }
         public void Init(int position, ByteBuffer buffer) {
-            accessor = new FieldAccessor(position, buffer);
+            accessor = new Table(position, buffer);
         }
         public static RootTable ReadRoot(ByteBuffer buffer, RootTable table) {
-            // The root position is the value YzJ6KygiwWeq reads at zz() plus zz() itself. For
-            // example, a value of 12 read with zz() at 8 puts the table at 20.
-            return table.Reset(buffer.YzJ6KygiwWeq(buffer.zz()) + buffer.zz(), buffer);
+            // The root position is the value GetInt reads at Position plus Position itself. For
+            // example, a value of 12 read with Position at 8 puts the table at 20.
+            return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
         }
-        public static void AddDescription(Builder builder, Offset<ByteArrayTable> description) {
-            builder.WSy4oRucqqJ1KIs(1, description.MFpKk7ID93u, 0);
+        public static void AddDescription(FlatBufferBuilder builder, Offset<ByteArrayTable> description) {
+            builder.AddOffset(1, description.Value, 0);
         }
         public static void EnsureInitialized() {
-            IRuntimeHelper.abm();
+            FlatBufferConstants.FLATBUFFERS_25_2_10();
         }
         public PageData UnPack() {
             PageData data = new PageData();
@@ -167,9 +149,9 @@ namespace com.wibu.cps.rt {
         /// call, not passed in as offsets, so they cannot be packed ahead of time as the byte
         /// arrays are.
         /// </summary>
-        public static Offset<RootTable> Create(Builder builder, Offset<ByteArrayTable> header, Offset<ByteArrayTable> description, Offset<ByteArrayTable> current, ByteBlockBox point, Metadata tint) {
-            builder.W1tIdgglDli_seuC(5);
-            AddColor(builder, Color.mc(builder, tint));
+        public static Offset<RootTable> Create(FlatBufferBuilder builder, Offset<ByteArrayTable> header, Offset<ByteArrayTable> description, Offset<ByteArrayTable> current, ByteBlockBox point, Metadata tint) {
+            builder.StartTable(5);
+            AddColor(builder, Color.WriteFromMetadata(builder, tint));
             AddPoint(builder, ByteBlockSlot.WriteFromBlockBox(builder, point));
             AddCurrent(builder, current);
             AddDescription(builder, description);
@@ -189,7 +171,7 @@ namespace com.wibu.cps.rt {
             // The position block is stored into PageData's Color property. Pack sends data.Color()
             // back to AddPoint, so the round trip stays consistent.
             data.SetColor(Position().HasValue ? Position().Value.CreateBlockBox() : null);
-            data.SetTint(Tint().HasValue ? Tint().Value.azuMlGV_nDM3() : null);
+            data.SetTint(Tint().HasValue ? Tint().Value.CreateMetadata() : null);
         }
     }
     public class PageData {
@@ -251,68 +233,68 @@ namespace com.wibu.cps.rt {
         }
     }
     public static class FrameChecks {
-        public static bool IsValidFrame(BitReader reader, uint tablePosition) {
+        public static bool IsValidFrame(Verifier reader, uint tablePosition) {
             // Fields 0 to 2 must each pass IsFlagSet as nested tables. Field 3 must be 16 bytes
             // and field 4 must be 64 bytes, both with an alignment of 1.
-            return reader.d0yDePUsw9IhmXJwdDfTap(tablePosition) && reader.nQBhuHynzfJFV7Ejm(tablePosition, 4, new dj(FlagChecks.IsFlagSet), false) && reader.nQBhuHynzfJFV7Ejm(tablePosition, 6, new dj(FlagChecks.IsFlagSet), false) && reader.nQBhuHynzfJFV7Ejm(tablePosition, 8, new dj(FlagChecks.IsFlagSet), false) && reader._sp0feqZvt3iOfMx7(tablePosition, 10, 16ul, 1ul, false) && reader._sp0feqZvt3iOfMx7(tablePosition, 12, 64ul, 1ul, false) && reader.abu(tablePosition);
+            return reader.VerifyTableStart(tablePosition) && reader.VerifyTable(tablePosition, 4, new VerifyTableAction(FlagChecks.IsFlagSet), false) && reader.VerifyTable(tablePosition, 6, new VerifyTableAction(FlagChecks.IsFlagSet), false) && reader.VerifyTable(tablePosition, 8, new VerifyTableAction(FlagChecks.IsFlagSet), false) && reader.VerifyField(tablePosition, 10, 16ul, 1ul, false) && reader.VerifyField(tablePosition, 12, 64ul, 1ul, false) && reader.VerifyTableEnd(tablePosition);
         }
     }
     public struct ByteArrayTable : IFlatObject {
-        private FieldAccessor accessor;
-        public static void AddData(Builder builder, ByteVector data) {
-            builder.WSy4oRucqqJ1KIs(0, data.dILG5Vayy1E, 0);
+        private Table accessor;
+        public static void AddData(FlatBufferBuilder builder, VectorOffset data) {
+            builder.AddOffset(0, data.Value, 0);
         }
         public void Assign(int position, ByteBuffer buffer) {
-            accessor = new FieldAccessor(position, buffer);
+            accessor = new Table(position, buffer);
         }
         /// <summary>
-        /// Each Create*Bytes helper brackets its write with BrkGqffYZqZkqJxTZ, with an element size
-        /// of 1 and an alignment of 1, and EJLEpCA3rU8Ov8x.
+        /// Each Create*Bytes helper brackets its write with StartVector, with an element size
+        /// of 1 and an alignment of 1, and EndVector.
         /// </summary>
-        public static ByteVector CreateBytes(Builder builder, System.ArraySegment<byte> bytes) {
-            builder.BrkGqffYZqZkqJxTZ(1, bytes.Count, 1);
-            builder.kYgsSQQPQ<byte>(bytes);
-            return builder.EJLEpCA3rU8Ov8x();
+        public static VectorOffset CreateBytes(FlatBufferBuilder builder, System.ArraySegment<byte> bytes) {
+            builder.StartVector(1, bytes.Count, 1);
+            builder.Add<byte>(bytes);
+            return builder.EndVector();
         }
-        public static Offset<ByteArrayTable> CreateVector(Builder builder, ByteVector data) {
-            builder.W1tIdgglDli_seuC(1);
+        public static Offset<ByteArrayTable> CreateVector(FlatBufferBuilder builder, VectorOffset data) {
+            builder.StartTable(1);
             AddData(builder, data);
             return EndVector(builder);
         }
-        public static void AddLength(Builder builder, int length) {
-            builder.BrkGqffYZqZkqJxTZ(1, length, 1);
+        public static void AddLength(FlatBufferBuilder builder, int length) {
+            builder.StartVector(1, length, 1);
         }
-        public static void StartVector(Builder builder) {
-            builder.W1tIdgglDli_seuC(1);
+        public static void StartVector(FlatBufferBuilder builder) {
+            builder.StartTable(1);
         }
         public byte[] Data() {
-            return accessor.acx<byte>(4);
+            return accessor.__vector_as_array<byte>(4);
         }
         public static void EnsureInitialized() {
-            IRuntimeHelper.abm();
+            FlatBufferConstants.FLATBUFFERS_25_2_10();
         }
-        public static ByteVector CreateSlice(Builder builder, nint pointer, int length) {
-            builder.BrkGqffYZqZkqJxTZ(1, length, 1);
-            builder.FocpL7XMw<byte>(pointer, length);
-            return builder.EJLEpCA3rU8Ov8x();
+        public static VectorOffset CreateSlice(FlatBufferBuilder builder, nint pointer, int length) {
+            builder.StartVector(1, length, 1);
+            builder.Add<byte>(pointer, length);
+            return builder.EndVector();
         }
         public byte ByteAt(int index) {
-            int offset = accessor.acz(4);
+            int offset = accessor.__offset(4);
             if (offset == 0) {
                 // An absent vector reads as 0 at any index, just as a stored zero does. Length()
                 // is the only way to tell the two apart.
                 return 0;
             }
             // The index is not checked against Length() here.
-            return accessor.xWGZ3UIaYs05().aal(accessor.Jn5CRrJdpd9E06(offset) + index);
+            return accessor.bb.Get(accessor.__vector(offset) + index);
         }
         public Payload UnPack() {
             Payload payload = new Payload();
             UnPackTo(payload);
             return payload;
         }
-        public static Offset<ByteArrayTable> EndVector(Builder builder) {
-            return new Offset<ByteArrayTable>(builder.zt4y_b5FOJNZ4O());
+        public static Offset<ByteArrayTable> EndVector(FlatBufferBuilder builder) {
+            return new Offset<ByteArrayTable>(builder.EndTable());
         }
         public void UnPackTo(Payload payload) {
             payload.SetItems(new System.Collections.Generic.List<byte>());
@@ -323,63 +305,62 @@ namespace com.wibu.cps.rt {
             }
         }
         public System.Nullable<System.ArraySegment<byte>> Segment() {
-            return accessor.act(4);
+            return accessor.__vector_as_arraysegment(4);
         }
         public ByteArrayTable Init(int position, ByteBuffer buffer) {
             Assign(position, buffer);
             return this;
         }
         public bool SetByte(int index, byte value) {
-            int offset = accessor.acz(4);
+            int offset = accessor.__offset(4);
             if (offset != 0) {
                 // The byte is overwritten in place in the existing buffer. The index is not
                 // bounded by Length().
-                accessor.xWGZ3UIaYs05().cUhkK0DLv(accessor.Jn5CRrJdpd9E06(offset) + index, value);
+                accessor.bb.PutByte(accessor.__vector(offset) + index, value);
                 return true;
             }
             return false;
         }
-        public static Offset<ByteArrayTable> Pack(Builder builder, Payload payload) {
+        public static Offset<ByteArrayTable> Pack(FlatBufferBuilder builder, Payload payload) {
             // A null payload gives a default offset. A payload whose Items is null still gets a
             // table, with a default data vector.
             if (payload == null) {
                 return default(Offset<ByteArrayTable>);
             }
-            ByteVector data;
-            data = default(ByteVector);
+            VectorOffset data = default(VectorOffset);
             if (payload.Items() != null) {
                 byte[] items = payload.Items().ToArray();
                 data = CreateReversedBytes(builder, items);
             }
             return CreateVector(builder, data);
         }
-        public static ByteVector CreateReversedBytes(Builder builder, byte[] bytes) {
-            builder.BrkGqffYZqZkqJxTZ(1, bytes.Length, 1);
+        public static VectorOffset CreateReversedBytes(FlatBufferBuilder builder, byte[] bytes) {
+            builder.StartVector(1, bytes.Length, 1);
             // The bytes are pushed last to first. For {1, 2, 3} the pushes are 3, 2, 1.
             for (int index = bytes.Length - 1; index >= 0; index--) {
-                builder.UijP7FBNRQnaG(bytes[index]);
+                builder.AddByte(bytes[index]);
             }
-            return builder.EJLEpCA3rU8Ov8x();
+            return builder.EndVector();
         }
         [System.Runtime.CompilerServices.SpecialName]
         public int Length() {
-            int offset = accessor.acz(4);
+            int offset = accessor.__offset(4);
             if (offset == 0) {
                 return 0;
             }
-            return accessor.acw(offset);
+            return accessor.__vector_len(offset);
         }
         [System.Runtime.CompilerServices.SpecialName]
         public ByteBuffer Buffer() {
-            return accessor.xWGZ3UIaYs05();
+            return accessor.bb;
         }
         public static ByteArrayTable ReadRoot(ByteBuffer buffer, ByteArrayTable table) {
-            return table.Init(buffer.YzJ6KygiwWeq(buffer.zz()) + buffer.zz(), buffer);
+            return table.Init(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
         }
-        public static ByteVector CreateByteArray(Builder builder, byte[] bytes) {
-            builder.BrkGqffYZqZkqJxTZ(1, bytes.Length, 1);
-            builder.uVKhcfKqr<byte>(bytes);
-            return builder.EJLEpCA3rU8Ov8x();
+        public static VectorOffset CreateByteArray(FlatBufferBuilder builder, byte[] bytes) {
+            builder.StartVector(1, bytes.Length, 1);
+            builder.Add<byte>(bytes);
+            return builder.EndVector();
         }
         public static ByteArrayTable GetRootAs(ByteBuffer buffer) {
             return ReadRoot(buffer, default(ByteArrayTable));
@@ -400,10 +381,10 @@ namespace com.wibu.cps.rt {
         }
     }
     public static class FlagChecks {
-        public static bool IsFlagSet(BitReader reader, uint tablePosition) {
+        public static bool IsFlagSet(Verifier reader, uint tablePosition) {
             // A flag table is valid only if slot 4 holds a 1-byte value and the table passes both
-            // the d0yDePUsw9IhmXJwdDfTap check and the abu check.
-            return reader.d0yDePUsw9IhmXJwdDfTap(tablePosition) && reader.acb(tablePosition, 4, 1ul, false) && reader.abu(tablePosition);
+            // the VerifyTableStart check and the VerifyTableEnd check.
+            return reader.VerifyTableStart(tablePosition) && reader.VerifyVectorOfData(tablePosition, 4, 1ul, false) && reader.VerifyTableEnd(tablePosition);
         }
     }
 }
