@@ -1,27 +1,29 @@
 using com.wibu.cps.Runtime;
+using ByteBuffer = Google.FlatBuffers.ByteBuffer;
+using FlatBufferBuilder = Google.FlatBuffers.FlatBufferBuilder;
 using Xunit;
-using Payload = com.wibu.cps.Runtime.ByteBuffer;
+using Payload = com.wibu.cps.Runtime.ByteSequenceHolder;
 
 namespace Security.Tests;
 
 /// <summary>Part 004's protection runtime: tagged values in unions, the buffer verifier and the struct marshaller.</summary>
 public class RuntimeTests
 {
-	private static byte[] Finish(Builder builder, int root)
+	private static byte[] Finish(FlatBufferBuilder builder, int root)
 	{
 		builder.Finish(root);
-		return builder.DataBuffer().ToSizedArray();
+		return builder.DataBuffer.ToSizedArray();
 	}
 
 	/// <summary>A tagged value serialized and wrapped in a union of its kind, as the buffer's root.</summary>
 	private static byte[] UnionBytes(TaggedValue value)
 	{
-		var builder = new Builder(64);
+		var builder = new FlatBufferBuilder(64);
 		int offset = TaggedValue.Serialize(builder, value);
 		return Finish(builder, UnionValue.CreateUnion(builder, (UnionKind)(byte)value.GetKind(), offset).Value);
 	}
 
-	private static UnionValue Read(byte[] bytes) => UnionValue.FromBytes(new ByteBuffer2(bytes));
+	private static UnionValue Read(byte[] bytes) => UnionValue.FromBytes(new ByteBuffer(bytes));
 
 	private static Payload PayloadOf(params byte[] items)
 	{
@@ -105,12 +107,12 @@ public class RuntimeTests
 	[Fact]
 	public void UnionValue_PacksToItsHolderAndBack()
 	{
-		var builder = new Builder(32);
+		var builder = new FlatBufferBuilder(32);
 		var union = Read(Finish(builder, UnionValue.CreateUnion(builder, UnionKind.IntTable, IntTable.Create(builder, 42).Value).Value));
 
 		ValueHolder holder = union.Pack();
 		Assert.Equal(UnionKind.IntTable, holder.Inner.GetKind());
-		builder = new Builder(32);
+		builder = new FlatBufferBuilder(32);
 		var again = Read(Finish(builder, UnionValue.FromBuilder(builder, holder).Value));
 
 		Assert.Equal(42, again.GetCg().Value());
@@ -119,13 +121,13 @@ public class RuntimeTests
 	[Fact]
 	public void AbsentFieldsAndUnknownKinds_ReadAsDefaults()
 	{
-		var builder = new Builder(16);
-		var table = IntTable.Read(new ByteBuffer2(Finish(builder, IntTable.Create(builder, 0).Value)));
+		var builder = new FlatBufferBuilder(16);
+		var table = IntTable.Read(new ByteBuffer(Finish(builder, IntTable.Create(builder, 0).Value)));
 		Assert.Equal(0, table.Value());
 		Assert.False(table.SetValue(1));
 
-		Assert.Equal(0, TaggedValue.Serialize(new Builder(16), new TaggedValue()));
-		builder = new Builder(16);
+		Assert.Equal(0, TaggedValue.Serialize(new FlatBufferBuilder(16), new TaggedValue()));
+		builder = new FlatBufferBuilder(16);
 		var empty = Read(Finish(builder, UnionValue.FromBuilder(builder, new ValueHolder()).Value));
 		Assert.Equal(UnionKind.None, empty.Kind);
 		Assert.Null(empty.GetTable<IntTable>());
@@ -133,7 +135,7 @@ public class RuntimeTests
 	}
 
 	private static bool Verify(byte[] bytes, VerifierOptions options = null) =>
-		new IVerifier(new ByteBuffer2(bytes), options).VerifyBuffer(null, false, Verifier.IsValid);
+		new IVerifier(new ByteBuffer(bytes), options).VerifyBuffer(null, false, Verifier.IsValid);
 
 	[Fact]
 	public void Verifier_AcceptsWhatTheBuilderWrote()
@@ -142,7 +144,7 @@ public class RuntimeTests
 			Assert.True(Verify(UnionBytes(value)), value.GetKind().ToString());
 
 		// An unknown kind is not checked against any table.
-		Assert.True(FieldValidatorDispatch.ValidateByKind(new IVerifier(new ByteBuffer2(new byte[8]), null), 200, 0));
+		Assert.True(FieldValidatorDispatch.ValidateByKind(new IVerifier(new ByteBuffer(new byte[8]), null), 200, 0));
 	}
 
 	[Fact]
@@ -160,8 +162,8 @@ public class RuntimeTests
 		BitConverter.GetBytes(-4000).CopyTo(badVtable, root);
 		Assert.False(Verify(badVtable));
 
-		Assert.False(new IVerifier(new ByteBuffer2(bytes), null).WithMaxDepth(1).VerifyBuffer(null, false, Verifier.IsValid));
-		Assert.True(new IVerifier(new ByteBuffer2(bytes), null).WithMaxDepth(2).VerifyBuffer(null, false, Verifier.IsValid));
+		Assert.False(new IVerifier(new ByteBuffer(bytes), null).WithMaxDepth(1).VerifyBuffer(null, false, Verifier.IsValid));
+		Assert.True(new IVerifier(new ByteBuffer(bytes), null).WithMaxDepth(2).VerifyBuffer(null, false, Verifier.IsValid));
 
 		byte[] unterminated = (byte[])bytes.Clone();
 		int name = bytes.AsSpan().IndexOf("abc\0"u8);
@@ -175,14 +177,14 @@ public class RuntimeTests
 		// Vtable at 0 (size 6, table size 8, slot 4 at +4), table at 8, its slot 4 field at 12: two bytes, then four.
 		byte[] shortField = { 6, 0, 8, 0, 4, 0, 0, 0, 8, 0, 0, 0, 42, 0 };
 		byte[] fullField = { 6, 0, 8, 0, 4, 0, 0, 0, 8, 0, 0, 0, 42, 0, 0, 0 };
-		Assert.False(UIntReadChecks.Verify(new IVerifier(new ByteBuffer2(shortField), null), 8));
-		Assert.False(IntReadChecks.Verify(new IVerifier(new ByteBuffer2(shortField), null), 8));
-		Assert.True(UIntReadChecks.Verify(new IVerifier(new ByteBuffer2(fullField), null), 8));
-		Assert.False(new IVerifier(new ByteBuffer2(shortField), null).VerifyNestedBuffer(8, 4, null, false));
+		Assert.False(UIntReadChecks.Verify(new IVerifier(new ByteBuffer(shortField), null), 8));
+		Assert.False(IntReadChecks.Verify(new IVerifier(new ByteBuffer(shortField), null), 8));
+		Assert.True(UIntReadChecks.Verify(new IVerifier(new ByteBuffer(fullField), null), 8));
+		Assert.False(new IVerifier(new ByteBuffer(shortField), null).VerifyNestedBuffer(8, 4, null, false));
 
 		// Root offset to a vector of one offset at 28; table at 12 with a union type vector at 20 and no value vector.
 		byte[] typesOnly = { 28, 0, 0, 0, 8, 0, 8, 0, 4, 0, 0, 0, 8, 0, 0, 0, 4, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 4, 0, 0, 0, 0, 0, 0, 0 };
-		Assert.False(new IVerifier(new ByteBuffer2(typesOnly), null).VerifyUnionVector(12, 4, 6, (verifier, type, position) => true, false));
+		Assert.False(new IVerifier(new ByteBuffer(typesOnly), null).VerifyUnionVector(12, 4, 6, (verifier, type, position) => true, false));
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,28 +8,28 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct BoolField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
 	[SpecialName]
 	public bool ReadValue()
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num == 0)
 		{
 			return false;
 		}
 		// Any nonzero stored byte reads as true.
-		return table.FzLXq34G6_Mc().vK8YGHYrm(num + table.eKp6IaJ6IL4tWRYN()) != 0;
+		return table.bb.Get(num + table.bb_pos) != 0;
 	}
 
-	public static void BeginWrite(Builder builder)
+	public static void BeginWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 	}
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
 	/// <summary>
@@ -36,10 +37,10 @@ public struct BoolField : ITable
 	/// </summary>
 	public bool SetValue(bool value)
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().OL2PoGj_4(num + table.eKp6IaJ6IL4tWRYN(), (byte)(value ? 1u : 0u));
+			table.bb.PutByte(num + table.bb_pos, (byte)(value ? 1u : 0u));
 			return true;
 		}
 		return false;
@@ -51,23 +52,23 @@ public struct BoolField : ITable
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
-	public static BoolField Read(ByteBuffer2 buffer, BoolField field)
+	public static BoolField Read(ByteBuffer buffer, BoolField field)
 	{
 		// The root table position is the relative offset plus its own position.
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
-	public static Offset<BoolField> CreateResult(Builder builder)
+	public static Offset<BoolField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<BoolField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<BoolField>(builder.EndTable());
 	}
 
-	public static BoolField FromContext(ByteBuffer2 buffer)
+	public static BoolField FromContext(ByteBuffer buffer)
 	{
 		return Read(buffer, default(BoolField));
 	}
@@ -79,22 +80,22 @@ public struct BoolField : ITable
 		return holder;
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 
-	public static Offset<BoolField> WriteBool(Builder builder, bool value)
+	public static Offset<BoolField> WriteBool(FlatBufferBuilder builder, bool value)
 	{
 		// One slot is reserved; WriteValue writes index 0 with default false.
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 		WriteValue(builder, value);
 		return CreateResult(builder);
 	}
 
-	public static Offset<BoolField> WriteFromHolder(Builder builder, BoolHolder holder)
+	public static Offset<BoolField> WriteFromHolder(FlatBufferBuilder builder, BoolHolder holder)
 	{
 		// A null holder gives a default offset and nothing is written.
 		if (holder == null)
@@ -107,14 +108,14 @@ public struct BoolField : ITable
 	/// <summary>
 	/// Returns the bound copy; the struct the call was made on is also updated.
 	/// </summary>
-	public BoolField Bind(int position, ByteBuffer2 buffer)
+	public BoolField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
 	}
 
-	public static void WriteValue(Builder builder, bool value)
+	public static void WriteValue(FlatBufferBuilder builder, bool value)
 	{
-		builder.agp(0, value, false);
+		builder.AddBool(0, value, false);
 	}
 }

@@ -1,16 +1,17 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct BoolTable : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
-		public BoolTable Reset(int position, ByteBuffer2 buffer)
+		public BoolTable Reset(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
@@ -18,17 +19,17 @@ namespace com.wibu.cps.Runtime
 
 		public bool SetValue(bool value)
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset != 0)
 			{
 				// Stores exactly 1 or 0; any byte other than zero reads back as true.
-				accessor.GetBuffer().PutByte(fieldOffset + accessor.GetPosition(), (byte)(value != false ? 1 : 0));
+				accessor.bb.PutByte(fieldOffset + accessor.bb_pos, (byte)(value != false ? 1 : 0));
 				return true;
 			}
 			return false;
 		}
 
-		public static Offset<BoolTable> Create(Builder builder, bool value)
+		public static Offset<BoolTable> Create(FlatBufferBuilder builder, bool value)
 		{
 			builder.StartTable(1);
 			AddValue(builder, value);
@@ -42,38 +43,38 @@ namespace com.wibu.cps.Runtime
 			return result;
 		}
 
-		public static void AddValue(Builder builder, bool value)
+		public static void AddValue(FlatBufferBuilder builder, bool value)
 		{
 			// False is the default and is not stored, so SetValue on a false record gives false.
 			builder.AddBool(0, value, false);
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(1);
 		}
 
-		public static BoolTable Read(ByteBuffer2 buffer, BoolTable table)
+		public static BoolTable Read(ByteBuffer buffer, BoolTable table)
 		{
-			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public bool Value()
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset == 0)
 			{
 				return false;
 			}
-			return accessor.GetBuffer().GetByte(fieldOffset + accessor.GetPosition()) != 0;
+			return accessor.bb.Get(fieldOffset + accessor.bb_pos) != 0;
 		}
 
 		public void CopyTo(BoolValue target)
@@ -81,7 +82,7 @@ namespace com.wibu.cps.Runtime
 			target.SetValue(Value());
 		}
 
-		public static Offset<BoolTable> Pack(Builder builder, BoolValue source)
+		public static Offset<BoolTable> Pack(FlatBufferBuilder builder, BoolValue source)
 		{
 			if (source == null)
 			{
@@ -90,20 +91,20 @@ namespace com.wibu.cps.Runtime
 			return Create(builder, source.GetValue());
 		}
 
-		public static Offset<BoolTable> EndObject(Builder builder)
+		public static Offset<BoolTable> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<BoolTable>(builder.EndTable());
 		}
 
-		public static BoolTable ReadDefault(ByteBuffer2 buffer)
+		public static BoolTable ReadDefault(ByteBuffer buffer)
 		{
 			return Read(buffer, default(BoolTable));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime
 {
@@ -102,7 +103,7 @@ namespace com.wibu.cps.Runtime
     /// </summary>
     public class IVerifier
     {
-        private ByteBuffer2 _buffer;
+        private ByteBuffer _buffer;
         private VerifierOptions _options;
         private int _depth;
         private int _tableCount;
@@ -142,9 +143,9 @@ namespace com.wibu.cps.Runtime
             Depth = depth - 1;
             return true;
         }
-        private int ReadSOffset(ByteBuffer2 buffer, int position)
+        private int ReadSOffset(ByteBuffer buffer, int position)
         {
-            return buffer.immLlHl8LYmp(position);
+            return buffer.GetInt(position);
         }
         public bool VerifyScalarField(uint tablePos, short vOffset, ulong elementSize, ulong alignment, bool required)
         {
@@ -170,11 +171,11 @@ namespace com.wibu.cps.Runtime
         private bool CheckComplexity()
         {
             // Both limits are inclusive: a depth or table count equal to its limit still passes.
-            return Depth <= Options.Wt7XJIvVyDMYkHGExA() && !(TableCount > Options.N8uJjYKh6opONlDolW2());
+            return Depth <= Options.GetMaxDepth() && !(TableCount > Options.GetMaxTables());
         }
-        private uint ReadUOffset(ByteBuffer2 buffer, uint position)
+        private uint ReadUOffset(ByteBuffer buffer, uint position)
         {
-            return buffer.IKMamIq1PU1MQ(Convert.ToInt32(position));
+            return buffer.GetUint(Convert.ToInt32(position));
         }
         public bool VerifyTableField(uint tablePos, short vOffset, bool required)
         {
@@ -192,11 +193,11 @@ namespace com.wibu.cps.Runtime
         }
         private bool CheckElement(uint position, ulong elementSize)
         {
-            // Needs elementSize bytes from position onward, e.g. with Xh02QB00haMp_geD() at 100, a
+            // Needs elementSize bytes from position onward, e.g. with Length at 100, a
             // 4-byte element passes at 96 and fails at 97.
-            return elementSize < Convert.ToUInt64(_buffer.Xh02QB00haMp_geD()) && !(position > Convert.ToUInt32(_buffer.Xh02QB00haMp_geD()) - elementSize);
+            return elementSize < Convert.ToUInt64(_buffer.Length) && !(position > Convert.ToUInt32(_buffer.Length) - elementSize);
         }
-        private bool BufferHasIdentifier(ByteBuffer2 buffer, uint startPos, string identifier)
+        private bool BufferHasIdentifier(ByteBuffer buffer, uint startPos, string identifier)
         {
             // The identifier must be exactly 4 characters, otherwise this throws. It is compared 4
             // bytes after startPos, just past the root offset.
@@ -206,7 +207,7 @@ namespace com.wibu.cps.Runtime
             }
             for (int i = 0; i < 4; i++)
             {
-                if ((sbyte)identifier[i] != _buffer.qoZhXkbe4iOaj8(Convert.ToInt32(4 + i + startPos)))
+                if ((sbyte)identifier[i] != _buffer.GetSbyte(Convert.ToInt32(4 + i + startPos)))
                 {
                     return false;
                 }
@@ -261,15 +262,15 @@ namespace com.wibu.cps.Runtime
         {
             VectorLocation location = GetVectorLocation(position, SizeOfByte);
             // When this option is on, the byte just past the string's data must exist and be 0.
-            if (Options.icXr11c0HwXxRhfocYhmsJKF())
+            if (Options.GetStringEndCheck())
             {
                 location.IsValid = location.IsValid && CheckAlignedElement(location.Offset,
                   SizeOfByte);
-                location.IsValid = location.IsValid && _buffer.qoZhXkbe4iOaj8(Convert.ToInt32(location.Offset)) == 0;
+                location.IsValid = location.IsValid && _buffer.GetSbyte(Convert.ToInt32(location.Offset)) == 0;
             }
             return location.IsValid;
         }
-        public IVerifier(ByteBuffer2 buffer, VerifierOptions options)
+        public IVerifier(ByteBuffer buffer, VerifierOptions options)
         {
             _buffer = buffer;
             // A null options argument is replaced by a new VerifierOptions, so Options is never
@@ -284,7 +285,7 @@ namespace com.wibu.cps.Runtime
         /// </summary>
         public IVerifier WithMaxDepth(int maxDepth)
         {
-            _options.agz(maxDepth);
+            _options.SetMaxDepth(maxDepth);
             return this;
         }
         public bool VerifyBuffer(string identifier, bool sizePrefixed, VerifyTableAction verifyAction)
@@ -293,17 +294,17 @@ namespace com.wibu.cps.Runtime
             // another.
             Depth = 0;
             TableCount = 0;
-            uint start = (uint)_buffer.afm();
+            uint start = (uint)_buffer.Position;
             if (sizePrefixed)
             {
-                // The prefix is read at the old start, and it must equal Xh02QB00haMp_geD() minus
+                // The prefix is read at the old start, and it must equal Length minus
                 // the start after the prefix.
-                start = (uint)(_buffer.afm() + SizeOfPrefix);
-                if (!CheckAlignedElement((uint)_buffer.afm(), SizeOfUInt))
+                start = (uint)(_buffer.Position + SizeOfPrefix);
+                if (!CheckAlignedElement((uint)_buffer.Position, SizeOfUInt))
                 {
                     return false;
                 }
-                if ((int)ReadUOffset(_buffer, (uint)_buffer.afm()) != _buffer.Xh02QB00haMp_geD() - (int)start)
+                if ((int)ReadUOffset(_buffer, (uint)_buffer.Position) != _buffer.Length - (int)start)
                 {
                     return false;
                 }
@@ -334,7 +335,7 @@ namespace com.wibu.cps.Runtime
         }
         public IVerifier WithVerifyAlignment(bool verifyAlignment)
         {
-            _options.agy(verifyAlignment);
+            _options.SetAlignmentCheck(verifyAlignment);
             return this;
         }
         public bool VerifyNestedBuffer(uint tablePos, short vOffset, VerifyTableAction verifyAction, bool required)
@@ -359,7 +360,7 @@ namespace com.wibu.cps.Runtime
                 uint start = vectorPos + SizeOfLength;
                 // The nested verifier gets its own counters but shares Options. It starts at 0 and
                 // checks no identifier.
-                IVerifier nested = new IVerifier(new ByteBuffer2(_buffer.B9GXOBZYTHl1w(Convert.ToInt32(start), Convert.ToInt32(size))), Options);
+                IVerifier nested = new IVerifier(new ByteBuffer(_buffer.ToArray(Convert.ToInt32(start), Convert.ToInt32(size))), Options);
                 if (!nested.VerifyBufferAt("", 0, verifyAction))
                 {
                     return false;
@@ -412,7 +413,7 @@ namespace com.wibu.cps.Runtime
             {
                 // An identifier is only checked when it is not empty. The root offset plus the
                 // 4-byte identifier need 8 bytes.
-                if (_buffer.Xh02QB00haMp_geD() < 8 || !BufferHasIdentifier(_buffer, start, identifier))
+                if (_buffer.Length < 8 || !BufferHasIdentifier(_buffer, start, identifier))
                 {
                     return false;
                 }
@@ -449,14 +450,14 @@ namespace com.wibu.cps.Runtime
         {
             return verifyAction(this, tablePos);
         }
-        public ByteBuffer2 Buffer
+        public ByteBuffer Buffer
         {
             get { return _buffer; }
             set { _buffer = value; }
         }
         public IVerifier WithMaxTables(int maxTables)
         {
-            _options.HBbt7STDBWQQLns9se(maxTables);
+            _options.SetMaxTables(maxTables);
             return this;
         }
         public int TableCount
@@ -469,7 +470,7 @@ namespace com.wibu.cps.Runtime
             // The bit mask is only a correct alignment test when alignment is a power of two. When
             // the option is off, every position passes.
             return (position & alignment - 1) == 0 ||
-                   !Options.jEn0J7DGiwwVGW0nb8PYl7YE();
+                   !Options.GetAlignmentCheck();
         }
         /// <summary>
         /// Buffer and Options start out null and must be set before any verify call.
@@ -497,7 +498,7 @@ namespace com.wibu.cps.Runtime
         }
         public IVerifier WithIgnoreDefaults(bool ignoreDefaults)
         {
-            _options.rEJewHH5HTQrCD3Dv5wKDzyP(ignoreDefaults);
+            _options.SetIgnoreDefaults(ignoreDefaults);
             return this;
         }
         public bool VerifyUnionVector(uint tablePos, short typeVOffset, short valueVOffset, FlagSet verifyUnion, bool required)
@@ -535,7 +536,7 @@ namespace com.wibu.cps.Runtime
             uint valueStart = valueVectorPos + SizeOfLength;
             for (uint i = 0; i < typeCount; i++)
             {
-                byte unionType = _buffer.vK8YGHYrm(Convert.ToInt32(
+                byte unionType = _buffer.Get(Convert.ToInt32(
                           typeStart + i * SizeOfByte));
                 uint itemPos = valueStart + i * SizeOfOffset;
                 if (!CheckIndirectOffset(itemPos))
@@ -605,11 +606,11 @@ namespace com.wibu.cps.Runtime
             {
                 return false;
             }
-            byte unionType = _buffer.vK8YGHYrm(Convert.ToInt32(fieldPos));
+            byte unionType = _buffer.Get(Convert.ToInt32(fieldPos));
             fieldPos = GetFieldPosition(tablePos, valueVOffset);
             if (fieldPos == 0)
             {
-                return verifyUnion(this, unionType, Convert.ToUInt32(_buffer.Xh02QB00haMp_geD()));
+                return verifyUnion(this, unionType, Convert.ToUInt32(_buffer.Length));
             }
             if (!CheckIndirectOffset(fieldPos))
             {
@@ -622,9 +623,9 @@ namespace com.wibu.cps.Runtime
         {
             return CheckAlignment(position, alignment) && CheckElement(position, size);
         }
-        private short ReadVOffset(ByteBuffer2 buffer, int position)
+        private short ReadVOffset(ByteBuffer buffer, int position)
         {
-            return buffer.gdHAr5V2lZOFhw(position);
+            return buffer.GetShort(position);
         }
         public bool VerifyTableVectorFieldOrDefault(uint tablePos, short vOffset, bool required)
         {
@@ -643,40 +644,10 @@ namespace com.wibu.cps.Runtime
         }
         // The names the table verifiers call these checks by.
         public bool VerifyTableStart(uint tablePos) { return EnterTable(tablePos); }
-        public bool o0qkqrFUUUxtD9nGCR5cgo(uint tablePos) { return EnterTable(tablePos); }
         public bool VerifyTableEnd(uint tablePos) { return ExitTable(tablePos); }
-        public bool yUa5Gob9kH3W4GRt1GFa(uint tablePos) { return ExitTable(tablePos); }
         public bool VerifyField(uint tablePos, short vOffset, ulong elementSize, ulong alignment, bool required) { return VerifyScalarField(tablePos, vOffset, elementSize, alignment, required); }
-        public bool ahh(uint tablePos, short vOffset, ulong elementSize, ulong alignment, bool required) { return VerifyScalarField(tablePos, vOffset, elementSize, alignment, required); }
-        public bool B22JY2MyHucEqtk74J(uint tablePos, short vOffset, bool required) { return VerifyTableField(tablePos, vOffset, required); }
         public bool VerifyTable(uint tablePos, short vOffset, VerifyTableAction verifyAction, bool required) { return VisitField(tablePos, vOffset, verifyAction, required); }
         public bool VerifyVectorOfData(uint tablePos, short vOffset, ulong elementSize, bool required) { return VerifyVectorField(tablePos, vOffset, elementSize, required); }
         public bool VerifyUnion(uint tablePos, short typeVOffset, short valueVOffset, FlagSet verifyUnion, bool required) { return VerifyUnionField(tablePos, typeVOffset, valueVOffset, verifyUnion, required); }
-    }
-    public struct Offset<T>
-      where T : struct
-    {
-        public int Value;
-        public Offset(int value)
-        {
-            Value = value;
-        }
-    }
-    public struct OptionsBlock
-    {
-        public int Value;
-        public int ahy { get { return Value; } }
-        public OptionsBlock(int value)
-        {
-            Value = value;
-        }
-    }
-    public struct ObjectOffset
-    {
-        public int Value;
-        public ObjectOffset(int value)
-        {
-            Value = value;
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,63 +8,63 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct CounterField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
-	public static CounterField FromContext(ByteBuffer2 buffer)
+	public static CounterField FromContext(ByteBuffer buffer)
 	{
 		return Read(buffer, default(CounterField));
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 
-	public CounterField Bind(int position, ByteBuffer2 buffer)
+	public CounterField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
 	}
 
-	public static CounterField Read(ByteBuffer2 buffer, CounterField field)
+	public static CounterField Read(ByteBuffer buffer, CounterField field)
 	{
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
-	public static Offset<CounterField> CreateResult(Builder builder)
+	public static Offset<CounterField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<CounterField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<CounterField>(builder.EndTable());
 	}
 
-	public static void BeginWrite(Builder builder)
+	public static void BeginWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 	}
 
 	[SpecialName]
 	public int GetValue()
 	{
 		// An absent slot reads as 0.
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num == 0)
 		{
 			return 0;
 		}
-		return table.FzLXq34G6_Mc().immLlHl8LYmp(num + table.eKp6IaJ6IL4tWRYN());
+		return table.bb.GetInt(num + table.bb_pos);
 	}
 
-	public static void WriteCount(Builder builder, int value)
+	public static void WriteCount(FlatBufferBuilder builder, int value)
 	{
 		// A value of 0 matches the default passed here.
-		builder.wnoh1ftoTydq(0, value, 0);
+		builder.AddInt(0, value, 0);
 	}
 
 	public void CopyTo(CounterHolder holder)
@@ -71,10 +72,10 @@ public struct CounterField : ITable
 		holder.SetValue(GetValue());
 	}
 
-	public static Offset<CounterField> CreateFromCount(Builder builder, int value)
+	public static Offset<CounterField> CreateFromCount(FlatBufferBuilder builder, int value)
 	{
 		// Reserve one slot, write index 0, then close the table.
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 		WriteCount(builder, value);
 		return CreateResult(builder);
 	}
@@ -82,10 +83,10 @@ public struct CounterField : ITable
 	public bool SetValue(int value)
 	{
 		// Returns false when slot 4 is absent; nothing is written.
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().WCYWXh8qCZH9(num + table.eKp6IaJ6IL4tWRYN(), value);
+			table.bb.PutInt(num + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -100,10 +101,10 @@ public struct CounterField : ITable
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
-	public static Offset<CounterField> WriteFromHolder(Builder builder, CounterHolder holder)
+	public static Offset<CounterField> WriteFromHolder(FlatBufferBuilder builder, CounterHolder holder)
 	{
 		// A null holder returns a default offset.
 		if (holder == null)

@@ -1,14 +1,15 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct EmptyTable2 : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 
 		public EmptyTableBuilder ToBuilder()
@@ -18,40 +19,40 @@ namespace com.wibu.cps.Runtime
 			return result;
 		}
 
-		public static EmptyTable2 Read(ByteBuffer2 buffer)
+		public static EmptyTable2 Read(ByteBuffer buffer)
 		{
 			return ReadInto(buffer, default(EmptyTable2));
 		}
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
-		public static EmptyTable2 ReadInto(ByteBuffer2 buffer, EmptyTable2 table)
+		public static EmptyTable2 ReadInto(ByteBuffer buffer, EmptyTable2 table)
 		{
-			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		public EmptyTable2 Reset(int position, ByteBuffer2 buffer)
+		public EmptyTable2 Reset(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(0);
 		}
 
-		public static Offset<EmptyTable2> Pack(Builder builder, EmptyTableBuilder source)
+		public static Offset<EmptyTable2> Pack(FlatBufferBuilder builder, EmptyTableBuilder source)
 		{
 			// A null source gives no table, while an empty source still writes one, so the two
 			// stay distinct.
@@ -63,7 +64,7 @@ namespace com.wibu.cps.Runtime
 			return EndObject(builder);
 		}
 
-		public static Offset<EmptyTable2> EndObject(Builder builder)
+		public static Offset<EmptyTable2> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<EmptyTable2>(builder.EndTable());
 		}

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,34 +8,34 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct FlagField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
-	public static void WriteFlag(Builder builder, bool value)
+	public static void WriteFlag(FlatBufferBuilder builder, bool value)
 	{
-		builder.agp(0, value, false);
+		builder.AddBool(0, value, false);
 	}
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
-	public static Offset<FlagField> CreateResult(Builder builder)
+	public static Offset<FlagField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<FlagField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<FlagField>(builder.EndTable());
 	}
 
-	public static FlagField FromContext(ByteBuffer2 buffer)
+	public static FlagField FromContext(ByteBuffer buffer)
 	{
 		return Read(buffer, default(FlagField));
 	}
 
-	public static void BeginWrite(Builder builder)
+	public static void BeginWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 	}
 
-	public static Offset<FlagField> WriteFromHolder(Builder builder, FlagHolder holder)
+	public static Offset<FlagField> WriteFromHolder(FlatBufferBuilder builder, FlagHolder holder)
 	{
 		// A null holder yields a default offset.
 		if (holder == null)
@@ -44,10 +45,10 @@ public struct FlagField : ITable
 		return CreateFromFlag(builder, holder.GetValue());
 	}
 
-	public static Offset<FlagField> CreateFromFlag(Builder builder, bool value)
+	public static Offset<FlagField> CreateFromFlag(FlatBufferBuilder builder, bool value)
 	{
 		// One slot is reserved; WriteFlag writes index 0 with default false.
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 		WriteFlag(builder, value);
 		return CreateResult(builder);
 	}
@@ -55,44 +56,44 @@ public struct FlagField : ITable
 	[SpecialName]
 	public bool GetValue()
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num == 0)
 		{
 			return false;
 		}
 		// Any nonzero byte reads as true; an absent slot reads as false.
-		return table.FzLXq34G6_Mc().vK8YGHYrm(num + table.eKp6IaJ6IL4tWRYN()) != 0;
+		return table.bb.Get(num + table.bb_pos) != 0;
 	}
 
 	public bool SetValue(bool value)
 	{
 		// Returns false when slot 4 is absent; true is stored as 1.
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().OL2PoGj_4(num + table.eKp6IaJ6IL4tWRYN(), (byte)(value ? 1u : 0u));
+			table.bb.PutByte(num + table.bb_pos, (byte)(value ? 1u : 0u));
 			return true;
 		}
 		return false;
 	}
 
-	public FlagField Bind(int position, ByteBuffer2 buffer)
+	public FlagField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
 	public void CopyTo(FlagHolder holder)
@@ -100,9 +101,9 @@ public struct FlagField : ITable
 		holder.SetValue(GetValue());
 	}
 
-	public static FlagField Read(ByteBuffer2 buffer, FlagField field)
+	public static FlagField Read(ByteBuffer buffer, FlagField field)
 	{
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
 	public FlagHolder CreateHolder()

@@ -1,9 +1,10 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct FlatTable : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
 		public void WriteTo(TableBuilder builder)
 		{
@@ -26,17 +27,17 @@ namespace com.wibu.cps.Runtime
 		/// The buffer's current position holds a relative int to the root table; the table starts
 		/// at that int plus the position.
 		/// </summary>
-		public static FlatTable ReadRoot(ByteBuffer2 buffer)
+		public static FlatTable ReadRoot(ByteBuffer buffer)
 		{
 			return ReadInto(buffer, default(FlatTable));
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(3);
 		}
 
-		public static Offset<FlatTable> CreateRecord(Builder builder, uint id, ObjectOffset dataOffset, ObjectOffset vtableOffset)
+		public static Offset<FlatTable> CreateRecord(FlatBufferBuilder builder, uint id, VectorOffset dataOffset, VectorOffset vtableOffset)
 		{
 			// Three slots: slot 0 holds the id, slot 1 the vector read by Count and GetItemByte,
 			// slot 2 the vector read by Length and GetByte.
@@ -49,21 +50,21 @@ namespace com.wibu.cps.Runtime
 			return EndObject(builder);
 		}
 
-		public static ObjectOffset CreateBytes(Builder builder, byte[] data)
+		public static VectorOffset CreateBytes(FlatBufferBuilder builder, byte[] data)
 		{
 			builder.StartVector(1, data.Length, 1);
-			builder.PutArray<byte>(data);
+			builder.Put<byte>(data);
 			return builder.EndVector();
 		}
 
-		public static ObjectOffset CreateBytesCopy(Builder builder, byte[] data)
+		public static VectorOffset CreateBytesCopy(FlatBufferBuilder builder, byte[] data)
 		{
 			builder.StartVector(1, data.Length, 1);
-			builder.PutArray<byte>(data);
+			builder.Put<byte>(data);
 			return builder.EndVector();
 		}
 
-		public static void AddNameOffset(Builder builder, ObjectOffset offset)
+		public static void AddNameOffset(FlatBufferBuilder builder, VectorOffset offset)
 		{
 			// Slot 2 is vtable entry 8; a zero offset counts as default and is left out.
 			builder.AddOffset(2, offset.Value, 0);
@@ -72,17 +73,17 @@ namespace com.wibu.cps.Runtime
 		public bool SetByteAt(int index, byte value)
 		{
 			// Entry 8 is slot 2; zero means the vector is absent and nothing is written.
-			int fieldOffset = accessor.GetFieldOffset(8);
+			int fieldOffset = accessor.__offset(8);
 			if (fieldOffset != 0)
 			{
 				// The index is not checked against Length, so a caller must keep it in range.
-				accessor.GetBuffer().PutByte(accessor.GetVectorStart(fieldOffset) + index, value);
+				accessor.bb.PutByte(accessor.__vector(fieldOffset) + index, value);
 				return true;
 			}
 			return false;
 		}
 
-		public static Offset<FlatTable> PackFrom(Builder builder, TableBuilder source)
+		public static Offset<FlatTable> PackFrom(FlatBufferBuilder builder, TableBuilder source)
 		{
 			// A null source gives the default offset, which a parent can leave out as an absent
 			// field.
@@ -90,9 +91,9 @@ namespace com.wibu.cps.Runtime
 			{
 				return default(Offset<FlatTable>);
 			}
-			ObjectOffset dataOffset;
-			dataOffset = default(ObjectOffset);
-			ObjectOffset vtableOffset;
+			VectorOffset dataOffset;
+			dataOffset = default(VectorOffset);
+			VectorOffset vtableOffset;
 			if (source.Data() != null)
 			{
 				byte[] dataBytes = source.Data().ToArray();
@@ -100,7 +101,7 @@ namespace com.wibu.cps.Runtime
 				// may be started inside an open table.
 				dataOffset = CreateReversedVector(builder, dataBytes);
 			}
-			vtableOffset = default(ObjectOffset);
+			vtableOffset = default(VectorOffset);
 			if (source.VTable() != null)
 			{
 				byte[] vtableBytes = source.VTable().ToArray();
@@ -111,21 +112,21 @@ namespace com.wibu.cps.Runtime
 			return CreateRecord(builder, source.Offset(), dataOffset, vtableOffset);
 		}
 
-		public static ObjectOffset CreateSegmentVector(Builder builder, System.ArraySegment<byte> segment)
+		public static VectorOffset CreateSegmentVector(FlatBufferBuilder builder, System.ArraySegment<byte> segment)
 		{
 			builder.StartVector(1, segment.Count, 1);
-			builder.PutSegment<byte>(segment);
+			builder.Put<byte>(segment);
 			return builder.EndVector();
 		}
 
-		public static void AddLengthField(Builder builder, int count)
+		public static void AddLengthField(FlatBufferBuilder builder, int count)
 		{
 			// Opens a vector for count one-byte items without closing it; the caller adds the
 			// bytes and ends it.
 			builder.StartVector(1, count, 1);
 		}
 
-		public static ObjectOffset CreateReversedBytes(Builder builder, byte[] data)
+		public static VectorOffset CreateReversedBytes(FlatBufferBuilder builder, byte[] data)
 		{
 			builder.StartVector(1, data.Length, 1);
 			// Bytes are added from last to first because the builder grows backwards, so the
@@ -141,28 +142,28 @@ namespace com.wibu.cps.Runtime
 		public int Count()
 		{
 			// Entry 6 is slot 1; an absent vector reads as length 0, not as an error.
-			int fieldOffset = accessor.GetFieldOffset(6);
+			int fieldOffset = accessor.__offset(6);
 			if (fieldOffset == 0)
 			{
 				return 0;
 			}
-			return accessor.GetVectorLength(fieldOffset);
+			return accessor.__vector_len(fieldOffset);
 		}
 
 		public System.Nullable<System.ArraySegment<byte>> NameSegment()
 		{
 			// Returns null when the vector is absent, unlike Count, which gives 0.
-			return accessor.GetVectorSegment(6);
+			return accessor.__vector_as_arraysegment(6);
 		}
 
 		public bool SetUIntField(uint value)
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset != 0)
 			{
 				// Writes in place over the stored id; it cannot add a field that was left out at
 				// its default of 0.
-				accessor.GetBuffer().PutUInt(fieldOffset + accessor.GetPosition(), value);
+				accessor.bb.PutUint(fieldOffset + accessor.bb_pos, value);
 				return true;
 			}
 			return false;
@@ -171,22 +172,22 @@ namespace com.wibu.cps.Runtime
 		[System.Runtime.CompilerServices.SpecialName]
 		public int Length()
 		{
-			int fieldOffset = accessor.GetFieldOffset(8);
+			int fieldOffset = accessor.__offset(8);
 			if (fieldOffset == 0)
 			{
 				return 0;
 			}
-			return accessor.GetVectorLength(fieldOffset);
+			return accessor.__vector_len(fieldOffset);
 		}
 
-		public static ObjectOffset CreatePointerVector(Builder builder, nint pointer, int length)
+		public static VectorOffset CreatePointerVector(FlatBufferBuilder builder, nint pointer, int length)
 		{
 			builder.StartVector(1, length, 1);
-			builder.PutPointer<byte>(pointer, length);
+			builder.Put<byte>(pointer, length);
 			return builder.EndVector();
 		}
 
-		public FlatTable Rebind(int position, ByteBuffer2 buffer)
+		public FlatTable Rebind(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
@@ -194,36 +195,36 @@ namespace com.wibu.cps.Runtime
 
 		public byte GetByte(int index)
 		{
-			int fieldOffset = accessor.GetFieldOffset(8);
+			int fieldOffset = accessor.__offset(8);
 			if (fieldOffset == 0)
 			{
 				return 0;
 			}
 			// An absent vector gives 0, which cannot be told apart from a stored zero byte.
-			return accessor.GetBuffer().GetByte(accessor.GetVectorStart(fieldOffset) + index);
+			return accessor.bb.Get(accessor.__vector(fieldOffset) + index);
 		}
 
 		public byte[] GetByteVector()
 		{
-			return accessor.GetVectorArray<byte>(6);
+			return accessor.__vector_as_array<byte>(6);
 		}
 
-		public static Offset<FlatTable> EndObject(Builder builder)
+		public static Offset<FlatTable> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<FlatTable>(builder.EndTable());
 		}
 
 		public byte GetItemByte(int index)
 		{
-			int fieldOffset = accessor.GetFieldOffset(6);
+			int fieldOffset = accessor.__offset(6);
 			if (fieldOffset == 0)
 			{
 				return 0;
 			}
-			return accessor.GetBuffer().GetByte(accessor.GetVectorStart(fieldOffset) + index);
+			return accessor.bb.Get(accessor.__vector(fieldOffset) + index);
 		}
 
-		public static void AddCountField(Builder builder, int count)
+		public static void AddCountField(FlatBufferBuilder builder, int count)
 		{
 			builder.StartVector(1, count, 1);
 		}
@@ -231,13 +232,13 @@ namespace com.wibu.cps.Runtime
 		[System.Runtime.CompilerServices.SpecialName]
 		public uint Id()
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset == 0)
 			{
 				return 0u;
 			}
 			// Field offsets are relative to the table start, so the table position is added.
-			return accessor.GetBuffer().GetUInt(fieldOffset + accessor.GetPosition());
+			return accessor.bb.GetUint(fieldOffset + accessor.bb_pos);
 		}
 
 		public TableBuilder ToBuilder()
@@ -249,22 +250,22 @@ namespace com.wibu.cps.Runtime
 
 		public System.Nullable<System.ArraySegment<byte>> DataSegment()
 		{
-			return accessor.GetVectorSegment(8);
+			return accessor.__vector_as_arraysegment(8);
 		}
 
-		public static FlatTable ReadInto(ByteBuffer2 buffer, FlatTable table)
+		public static FlatTable ReadInto(ByteBuffer buffer, FlatTable table)
 		{
 			// Rebind changes a copy, because the struct is passed by value; the result must be
 			// used.
-			return table.Rebind(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Rebind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		public static void AddKindOffset(Builder builder, ObjectOffset offset)
+		public static void AddKindOffset(FlatBufferBuilder builder, VectorOffset offset)
 		{
 			builder.AddOffset(1, offset.Value, 0);
 		}
 
-		public static void AddVersion(Builder builder, uint version)
+		public static void AddVersion(FlatBufferBuilder builder, uint version)
 		{
 			// With a default of 0u, an id of 0 is not stored and reads back as 0 because the field
 			// is absent.
@@ -273,42 +274,42 @@ namespace com.wibu.cps.Runtime
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
-		public static ObjectOffset CreateSegment(Builder builder, System.ArraySegment<byte> segment)
+		public static VectorOffset CreateSegment(FlatBufferBuilder builder, System.ArraySegment<byte> segment)
 		{
 			builder.StartVector(1, segment.Count, 1);
-			builder.PutSegment<byte>(segment);
+			builder.Put<byte>(segment);
 			return builder.EndVector();
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 
-		public static ObjectOffset CreatePointerVectorCopy(Builder builder, nint pointer, int length)
+		public static VectorOffset CreatePointerVectorCopy(FlatBufferBuilder builder, nint pointer, int length)
 		{
 			builder.StartVector(1, length, 1);
-			builder.PutPointer<byte>(pointer, length);
+			builder.Put<byte>(pointer, length);
 			return builder.EndVector();
 		}
 
 		public bool SetByteField(int index, byte value)
 		{
-			int fieldOffset = accessor.GetFieldOffset(6);
+			int fieldOffset = accessor.__offset(6);
 			if (fieldOffset != 0)
 			{
-				accessor.GetBuffer().PutByte(accessor.GetVectorStart(fieldOffset) + index, value);
+				accessor.bb.PutByte(accessor.__vector(fieldOffset) + index, value);
 				return true;
 			}
 			return false;
@@ -316,10 +317,10 @@ namespace com.wibu.cps.Runtime
 
 		public byte[] GetBytes()
 		{
-			return accessor.GetVectorArray<byte>(8);
+			return accessor.__vector_as_array<byte>(8);
 		}
 
-		public static ObjectOffset CreateReversedVector(Builder builder, byte[] data)
+		public static VectorOffset CreateReversedVector(FlatBufferBuilder builder, byte[] data)
 		{
 			builder.StartVector(1, data.Length, 1);
 			for (int index = data.Length - 1; index >= 0; index--)

@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime
 {
     public struct Section : ITable
     {
-        private TableAccessor table;
+        private Table table;
 
         public void WriteOffset(Handle handle)
         {
@@ -17,7 +18,7 @@ namespace com.wibu.cps.Runtime
             handle.SetOffset(Offset);
         }
         
-        public static Offset<Section> CreateAt(Builder builder, uint value)
+        public static Offset<Section> CreateAt(FlatBufferBuilder builder, uint value)
         {
             // StartTable, the field write and EndTable must run in this order. The 1 reserves
             // exactly the one slot InitializeAt fills.
@@ -28,17 +29,17 @@ namespace com.wibu.cps.Runtime
         
         public static void Initialize()
         {
-            ErrorHelper.CheckVersion();
+            FlatBufferConstants.FLATBUFFERS_25_2_10();
         }
         
-        public static Section ReadEntry(ByteBuffer2 buffer, Section section)
+        public static Section ReadEntry(ByteBuffer buffer, Section section)
         {
             // The int32 at the buffer's position is an offset relative to that position, so the
             // table sits at their sum. For example, position 8 holding 16 puts the table at 24.
-            return section.WithSource(buffer.ReadInt32(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+            return section.WithSource(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
         }
         
-        public static Offset<Section> Wrap(Builder builder)
+        public static Offset<Section> Wrap(FlatBufferBuilder builder)
         {
             return new Offset<Section>(builder.EndTable());
         }
@@ -50,17 +51,17 @@ namespace com.wibu.cps.Runtime
             return handle;
         }
         
-        public void Reset(int position, ByteBuffer2 buffer)
+        public void Reset(int position, ByteBuffer buffer)
         {
-            table = new TableAccessor(position, buffer);
+            table = new Table(position, buffer);
         }
         
-        public static void Prepare(Builder builder)
+        public static void Prepare(FlatBufferBuilder builder)
         {
             builder.StartTable(1);
         }
         
-        public static Section Read(ByteBuffer2 buffer)
+        public static Section Read(ByteBuffer buffer)
         {
             return ReadEntry(buffer, default(Section));
         }
@@ -71,17 +72,17 @@ namespace com.wibu.cps.Runtime
             {
                 // A field offset of 0 means the table has no such field, so the default 0 is
                 // returned without touching the buffer.
-                int fieldOffset = table.GetFieldOffset(4);
+                int fieldOffset = table.__offset(4);
                 if (fieldOffset == 0)
                 {
                     return 0;
                 }
 
-                return table.GetBuffer().ReadUInt32(fieldOffset + table.GetPosition());
+                return table.bb.GetUint(fieldOffset + table.bb_pos);
             }
         }
         
-        public static Offset<Section> CreateFrom(Builder builder, Handle handle)
+        public static Offset<Section> CreateFrom(FlatBufferBuilder builder, Handle handle)
         {
             if (handle == null)
             {
@@ -97,49 +98,49 @@ namespace com.wibu.cps.Runtime
         {
             // Only a field already present in the table can be overwritten in place. An absent
             // field gets no slot, so the method returns false and nothing is written.
-            int fieldOffset = table.GetFieldOffset(4);
+            int fieldOffset = table.__offset(4);
             if (fieldOffset != 0)
             {
-                table.GetBuffer().WriteUInt32(fieldOffset + table.GetPosition(), value);
+                table.bb.PutUint(fieldOffset + table.bb_pos, value);
                 return true;
             }
 
             return false;
         }
         
-        public Section WithSource(int position, ByteBuffer2 buffer)
+        public Section WithSource(int position, ByteBuffer buffer)
         {
             Reset(position, buffer);
             return this;
         }
         
-        public ByteBuffer2 Buffer
+        public ByteBuffer Buffer
         {
             get
             {
-                return table.GetBuffer();
+                return table.bb;
             }
         }
 
-        public static void InitializeAt(Builder builder, uint value)
+        public static void InitializeAt(FlatBufferBuilder builder, uint value)
         {
             // Slot 0 is the table's only field, and the last argument is the same default 0 the
             // getter returns for an absent field. If the builder leaves out values equal to their
             // default, writing 0 creates no field and TrySetValue later fails.
-            builder.AddUInt32(0, value, 0);
+            builder.AddUint(0, value, 0);
         }
     }
 
     public struct Line : ITable
     {
-        private TableAccessor table;
+        private Table table;
 
         public static void Initialize()
         {
-            ErrorHelper.CheckVersion();
+            FlatBufferConstants.FLATBUFFERS_25_2_10();
         }
 
-        public static Offset<Line> CreateFrom(Builder builder, BoolHolder2 holder)
+        public static Offset<Line> CreateFrom(FlatBufferBuilder builder, BoolHolder2 holder)
         {
             if (holder == null)
             {
@@ -149,33 +150,33 @@ namespace com.wibu.cps.Runtime
             return CreateBool(builder, holder.Value);
         }
         
-        public static Offset<Line> CreateBool(Builder builder, bool value)
+        public static Offset<Line> CreateBool(FlatBufferBuilder builder, bool value)
         {
             builder.StartTable(1);
             WriteValue(builder, value);
             return Wrap(builder);
         }
 
-        public ByteBuffer2 Buffer
+        public ByteBuffer Buffer
         {
             get
             {
-                return table.GetBuffer();
+                return table.bb;
             }
         }
 
-        public static void WriteValue(Builder builder, bool value)
+        public static void WriteValue(FlatBufferBuilder builder, bool value)
         {
             // As with Section, false is the default, so a false value may leave no field behind.
             builder.AddBool(0, value, false);
         }
         
-        public static void Begin(Builder builder)
+        public static void Begin(FlatBufferBuilder builder)
         {
             builder.StartTable(1);
         }
         
-        public static Line Read(ByteBuffer2 buffer)
+        public static Line Read(ByteBuffer buffer)
         {
             return ReadInto(buffer, default(Line));
         }
@@ -184,21 +185,21 @@ namespace com.wibu.cps.Runtime
         {
             get
             {
-                int fieldOffset = table.GetFieldOffset(4);
+                int fieldOffset = table.__offset(4);
                 if (fieldOffset == 0)
                 {
                     return false;
                 }
                 
-                return table.GetBuffer().ReadByte(fieldOffset + table.GetPosition()) != 0;
+                return table.bb.Get(fieldOffset + table.bb_pos) != 0;
             }
         }
         
-        public static Line ReadInto(ByteBuffer2 buffer, Line line)
+        public static Line ReadInto(ByteBuffer buffer, Line line)
         {
             // The int32 at the position is relative to that position. Position 0 holding 12 puts
             // the table at 12.
-            return line.WithSource(buffer.ReadInt32(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+            return line.WithSource(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
         }
         
         public void Store(BoolHolder2 holder)
@@ -206,32 +207,32 @@ namespace com.wibu.cps.Runtime
             holder.Value = Value;
         }
         
-        public void Reset(int position, ByteBuffer2 buffer)
+        public void Reset(int position, ByteBuffer buffer)
         {
-            table = new TableAccessor(position, buffer);
+            table = new Table(position, buffer);
         }
         
         public bool TrySetValue(bool value)
         {
-            int fieldOffset = table.GetFieldOffset(4);
+            int fieldOffset = table.__offset(4);
             if (fieldOffset != 0)
             {
                 // The bool is stored as one byte, 1 or 0. The getter treats any nonzero byte as
                 // true.
-                table.GetBuffer().WriteByte(fieldOffset + table.GetPosition(), (byte)(value ? 1 : 0));
+                table.bb.PutByte(fieldOffset + table.bb_pos, (byte)(value ? 1 : 0));
                 return true;
             }
 
             return false;
         }
         
-        public Line WithSource(int position, ByteBuffer2 buffer)
+        public Line WithSource(int position, ByteBuffer buffer)
         {
             Reset(position, buffer);
             return this;
         }
         
-        public static Offset<Line> Wrap(Builder builder)
+        public static Offset<Line> Wrap(FlatBufferBuilder builder)
         {
             return new Offset<Line>(builder.EndTable());
         }

@@ -1,4 +1,5 @@
 using System;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime
 {
@@ -7,6 +8,6 @@ namespace com.wibu.cps.Runtime
     /// </summary>
     public interface ITable
     {
-        void Reset(int position, ByteBuffer2 buffer);
+        void Reset(int position, ByteBuffer buffer);
     }
 }

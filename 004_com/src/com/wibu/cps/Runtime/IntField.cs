@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,53 +8,53 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct IntField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
 	/// <summary>
 	/// Returns false when slot 4 was not stored; absent fields cannot be added in place.
 	/// </summary>
 	public bool SetValue(int value)
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().WCYWXh8qCZH9(num + table.eKp6IaJ6IL4tWRYN(), value);
+			table.bb.PutInt(num + table.bb_pos, value);
 			return true;
 		}
 		return false;
 	}
 
-	public static Offset<IntField> CreateResult(Builder builder)
+	public static Offset<IntField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<IntField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<IntField>(builder.EndTable());
 	}
 
-	public IntField Bind(int position, ByteBuffer2 buffer)
+	public IntField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
 	}
 
-	public static void BeginWrite(Builder builder)
+	public static void BeginWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 	}
 
-	public static IntField Read(ByteBuffer2 buffer, IntField field)
+	public static IntField Read(ByteBuffer buffer, IntField field)
 	{
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
-	public static void WriteInt(Builder builder, int value)
+	public static void WriteInt(FlatBufferBuilder builder, int value)
 	{
 		// Passing default 0 as the last argument lets a value of 0 be treated as the default.
-		builder.wnoh1ftoTydq(0, value, 0);
+		builder.AddInt(0, value, 0);
 	}
 
-	public static Offset<IntField> CreateFromInt(Builder builder, int value)
+	public static Offset<IntField> CreateFromInt(FlatBufferBuilder builder, int value)
 	{
 		// One slot must be reserved before WriteInt, and CreateResult closes the table.
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 		WriteInt(builder, value);
 		return CreateResult(builder);
 	}
@@ -61,16 +62,16 @@ public struct IntField : ITable
 	[SpecialName]
 	public int GetValue()
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		// An absent slot reads as 0, indistinguishable from a stored 0.
 		if (num == 0)
 		{
 			return 0;
 		}
-		return table.FzLXq34G6_Mc().immLlHl8LYmp(num + table.eKp6IaJ6IL4tWRYN());
+		return table.bb.GetInt(num + table.bb_pos);
 	}
 
-	public static Offset<IntField> WriteFromHolder(Builder builder, IntHolder holder)
+	public static Offset<IntField> WriteFromHolder(FlatBufferBuilder builder, IntHolder holder)
 	{
 		// A null holder returns a default offset.
 		if (holder == null)
@@ -80,27 +81,27 @@ public struct IntField : ITable
 		return CreateFromInt(builder, holder.GetValue());
 	}
 
-	public static IntField FromContext(ByteBuffer2 buffer)
+	public static IntField FromContext(ByteBuffer buffer)
 	{
 		return Read(buffer, default(IntField));
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 
 	public void CopyTo(IntHolder holder)

@@ -1,50 +1,51 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct IntTable : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
 		public void CopyTo(IntValue target)
 		{
 			target.SetValue(Value());
 		}
 
-		public static void AddValue(Builder builder, int value)
+		public static void AddValue(FlatBufferBuilder builder, int value)
 		{
 			// Zero is the default and is not stored.
 			builder.AddInt(0, value, 0);
 		}
 
-		public static IntTable ReadInto(ByteBuffer2 buffer, IntTable table)
+		public static IntTable ReadInto(ByteBuffer buffer, IntTable table)
 		{
-			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		public IntTable Reset(int position, ByteBuffer2 buffer)
+		public IntTable Reset(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
 		}
 
-		public static Offset<IntTable> EndObject(Builder builder)
+		public static Offset<IntTable> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<IntTable>(builder.EndTable());
 		}
 
-		public static IntTable Read(ByteBuffer2 buffer)
+		public static IntTable Read(ByteBuffer buffer)
 		{
 			return ReadInto(buffer, default(IntTable));
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
-		public static Offset<IntTable> Pack(Builder builder, IntValue source)
+		public static Offset<IntTable> Pack(FlatBufferBuilder builder, IntValue source)
 		{
 			if (source == null)
 			{
@@ -53,12 +54,12 @@ namespace com.wibu.cps.Runtime
 			return Create(builder, source.GetValue());
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(1);
 		}
 
-		public static Offset<IntTable> Create(Builder builder, int value)
+		public static Offset<IntTable> Create(FlatBufferBuilder builder, int value)
 		{
 			builder.StartTable(1);
 			AddValue(builder, value);
@@ -67,11 +68,11 @@ namespace com.wibu.cps.Runtime
 
 		public bool SetValue(int value)
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset != 0)
 			{
 				// Writes a signed 4-byte value in place only when the field exists.
-				accessor.GetBuffer().PutInt(fieldOffset + accessor.GetPosition(), value);
+				accessor.bb.PutInt(fieldOffset + accessor.bb_pos, value);
 				return true;
 			}
 			return false;
@@ -85,25 +86,25 @@ namespace com.wibu.cps.Runtime
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public int Value()
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset == 0)
 			{
 				return 0;
 			}
-			return accessor.GetBuffer().GetInt(fieldOffset + accessor.GetPosition());
+			return accessor.bb.GetInt(fieldOffset + accessor.bb_pos);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime
 {
@@ -8,13 +9,13 @@ namespace com.wibu.cps.Runtime
 	/// </summary>
 	public struct ItemTable : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
 		public uint Identifier()
@@ -34,30 +35,30 @@ namespace com.wibu.cps.Runtime
 
 		public byte[] Data()
 		{
-			return accessor.GetFieldOffset(8) == 0 ? new byte[0] : accessor.GetVectorArray<byte>(8);
+			return accessor.__offset(8) == 0 ? new byte[0] : accessor.__vector_as_array<byte>(8);
 		}
 
 		private uint ReadUInt(int slot)
 		{
-			int fieldOffset = accessor.GetFieldOffset(slot);
-			return fieldOffset == 0 ? 0u : accessor.GetBuffer().GetUint(fieldOffset + accessor.GetPosition());
+			int fieldOffset = accessor.__offset(slot);
+			return fieldOffset == 0 ? 0u : accessor.bb.GetUint(fieldOffset + accessor.bb_pos);
 		}
 
 		/// <summary>
 		/// A null holder writes nothing; a null byte list leaves the data vector out. The vector is
 		/// written before the table is started.
 		/// </summary>
-		public static Offset<ItemTable> Pack(Builder builder, ItemHolder holder)
+		public static Offset<ItemTable> Pack(FlatBufferBuilder builder, ItemHolder holder)
 		{
 			if (holder == null)
 			{
 				return default(Offset<ItemTable>);
 			}
-			ObjectOffset data = default(ObjectOffset);
+			VectorOffset data = default(VectorOffset);
 			if (holder.GetData() != null)
 			{
 				builder.StartVector(1, holder.GetData().Count, 1);
-				builder.AddArray(holder.GetData().ToArray());
+				builder.Add<byte>(holder.GetData().ToArray());
 				data = builder.EndVector();
 			}
 			builder.StartTable(4);

@@ -1,3 +1,5 @@
+using Google.FlatBuffers;
+
 namespace com.wibu.cps.Runtime
 {
 	/// <summary>
@@ -7,9 +9,9 @@ namespace com.wibu.cps.Runtime
 	{
 		private StructView accessor;
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { InitFrom(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { InitFrom(position, buffer); }
 
-		public KeyBlock InitFrom(int position, ByteBuffer2 buffer)
+		public KeyBlock InitFrom(int position, ByteBuffer buffer)
 		{
 			accessor = new StructView(position, buffer);
 			return this;
@@ -19,7 +21,7 @@ namespace com.wibu.cps.Runtime
 		/// A null value writes nothing. The builder fills from the end, so bytes 63 down to 0 are
 		/// pushed and the block reads back in array order.
 		/// </summary>
-		public static Offset<KeyBlock> Pack(Builder builder, KeyBlockObject value)
+		public static Offset<KeyBlock> Pack(FlatBufferBuilder builder, KeyBlockObject value)
 		{
 			if (value == null)
 			{
@@ -30,7 +32,7 @@ namespace com.wibu.cps.Runtime
 			{
 				builder.PutByte(value.GetData()[index - 1]);
 			}
-			return new Offset<KeyBlock>(builder.GetOffset());
+			return new Offset<KeyBlock>(builder.Offset);
 		}
 
 		public KeyBlockObject Unpack()
@@ -38,7 +40,7 @@ namespace com.wibu.cps.Runtime
 			KeyBlockObject value = new KeyBlockObject();
 			for (int index = 0; index < 64; index++)
 			{
-				value.GetData()[index] = accessor.Buffer.GetByte(accessor.Offset + index);
+				value.GetData()[index] = accessor.Buffer.Get(accessor.Offset + index);
 			}
 			return value;
 		}

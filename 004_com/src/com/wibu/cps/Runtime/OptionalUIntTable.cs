@@ -1,11 +1,12 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct OptionalUIntTable : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
-		public static Offset<OptionalUIntTable> Pack(Builder builder, OptionalUIntValue source)
+		public static Offset<OptionalUIntTable> Pack(FlatBufferBuilder builder, OptionalUIntValue source)
 		{
 			if (source == null)
 			{
@@ -14,7 +15,7 @@ namespace com.wibu.cps.Runtime
 			return Create(builder, source.GetValue());
 		}
 
-		public static Offset<OptionalUIntTable> Create(Builder builder, uint value)
+		public static Offset<OptionalUIntTable> Create(FlatBufferBuilder builder, uint value)
 		{
 			builder.StartTable(1);
 			AddValue(builder, value);
@@ -27,17 +28,17 @@ namespace com.wibu.cps.Runtime
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 
-		public static Offset<OptionalUIntTable> EndObject(Builder builder)
+		public static Offset<OptionalUIntTable> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<OptionalUIntTable>(builder.EndTable());
 		}
 
-		public static void AddValue(Builder builder, uint value)
+		public static void AddValue(FlatBufferBuilder builder, uint value)
 		{
 			builder.AddUint(0, value, 0u);
 		}
@@ -46,30 +47,30 @@ namespace com.wibu.cps.Runtime
 		public uint Value()
 		{
 			// An absent field gives 0, so a stored 0 and a missing one look the same.
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset == 0)
 			{
 				return 0u;
 			}
-			return accessor.GetBuffer().GetUInt(fieldOffset + accessor.GetPosition());
+			return accessor.bb.GetUint(fieldOffset + accessor.bb_pos);
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(1);
 		}
 
-		public static OptionalUIntTable ReadInto(ByteBuffer2 buffer, OptionalUIntTable table)
+		public static OptionalUIntTable ReadInto(ByteBuffer buffer, OptionalUIntTable table)
 		{
-			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		public static OptionalUIntTable ReadDefault(ByteBuffer2 buffer)
+		public static OptionalUIntTable ReadDefault(ByteBuffer buffer)
 		{
 			return ReadInto(buffer, default(OptionalUIntTable));
 		}
 
-		public OptionalUIntTable Reset(int position, ByteBuffer2 buffer)
+		public OptionalUIntTable Reset(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
@@ -77,26 +78,26 @@ namespace com.wibu.cps.Runtime
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
 		public bool SetValue(uint value)
 		{
 			// Gives false when the value was packed as 0, since no slot exists to overwrite.
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset != 0)
 			{
-				accessor.GetBuffer().PutUInt(fieldOffset + accessor.GetPosition(), value);
+				accessor.bb.PutUint(fieldOffset + accessor.bb_pos, value);
 				return true;
 			}
 			return false;
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
 		public OptionalUIntValue ToBuilder()

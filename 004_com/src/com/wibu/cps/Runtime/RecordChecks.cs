@@ -9,6 +9,6 @@ public static class RecordChecks
 {
 	public static bool Verify(IVerifier verifier, uint tablePosition)
 	{
-		return verifier.o0qkqrFUUUxtD9nGCR5cgo(tablePosition) && verifier.ahh(tablePosition, 4, 4uL, 4uL, false) && verifier.B22JY2MyHucEqtk74J(tablePosition, 6, false) && verifier.yUa5Gob9kH3W4GRt1GFa(tablePosition);
+		return verifier.VerifyTableStart(tablePosition) && verifier.VerifyField(tablePosition, 4, 4uL, 4uL, false) && verifier.VerifyTableField(tablePosition, 6, false) && verifier.VerifyTableEnd(tablePosition);
 	}
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,12 +8,12 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct RecordField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
-	public static Offset<RecordField> CreateRecord(Builder builder, RecordKind kind, OptionsBlock options)
+	public static Offset<RecordField> CreateRecord(FlatBufferBuilder builder, RecordKind kind, StringOffset options)
 	{
 		// Two slots are reserved because index 1, the options or name, is written too.
-		builder.oCJhIWUMHilG2wPm(2);
+		builder.StartTable(2);
 		// Options are written before the kind; both go into the same open table.
 		WriteOptions(builder, options);
 		WriteKind(builder, kind);
@@ -20,9 +21,9 @@ public struct RecordField : ITable
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
 	/// <summary>
@@ -30,47 +31,47 @@ public struct RecordField : ITable
 	/// </summary>
 	public byte[] GetBytes()
 	{
-		return table.vuVIxD142pemPts0m4mLn5w<byte>(6);
+		return table.__vector_as_array<byte>(6);
 	}
 
 	public bool SetKind(RecordKind kind)
 	{
 		// Returns false if no kind was stored; the enum is written as its int value.
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().WCYWXh8qCZH9(num + table.eKp6IaJ6IL4tWRYN(), (int)kind);
+			table.bb.PutInt(num + table.bb_pos, (int)kind);
 			return true;
 		}
 		return false;
 	}
 
-	public static RecordField FromContext(ByteBuffer2 buffer)
+	public static RecordField FromContext(ByteBuffer buffer)
 	{
 		return Read(buffer, default(RecordField));
 	}
 
-	public static RecordField Read(ByteBuffer2 buffer, RecordField field)
+	public static RecordField Read(ByteBuffer buffer, RecordField field)
 	{
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
-	public static void WriteKind(Builder builder, RecordKind kind)
+	public static void WriteKind(FlatBufferBuilder builder, RecordKind kind)
 	{
-		builder.wnoh1ftoTydq(0, (int)kind, 0);
+		builder.AddInt(0, (int)kind, 0);
 	}
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
-	public static void BeginWrite(Builder builder)
+	public static void BeginWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(2);
+		builder.StartTable(2);
 	}
 
-	public RecordField Bind(int position, ByteBuffer2 buffer)
+	public RecordField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
@@ -79,20 +80,20 @@ public struct RecordField : ITable
 	public System.ArraySegment<byte>? GetSegment()
 	{
 		// Segment view of slot 6 for reading without copying to a new array.
-		return table.XQ2mgXFXJkz2Fcs6iKLVOcBPqtwC_Z(6);
+		return table.__vector_as_arraysegment(6);
 	}
 
 	[SpecialName]
 	public string GetName()
 	{
 		// An absent name returns null rather than an empty string.
-		int num = table.aii(6);
+		int num = table.__offset(6);
 		if (num == 0)
 		{
 			return null;
 		}
 		// Reads the string the slot points to, relative to the table position.
-		return table.kkyRUEDGevjI8R(num + table.eKp6IaJ6IL4tWRYN());
+		return table.__string(num + table.bb_pos);
 	}
 
 	public RecordHolder CreateHolder()
@@ -111,7 +112,7 @@ public struct RecordField : ITable
 		holder.SetName(GetName());
 	}
 
-	public static Offset<RecordField> WriteFromHolder(Builder builder, RecordHolder holder)
+	public static Offset<RecordField> WriteFromHolder(FlatBufferBuilder builder, RecordHolder holder)
 	{
 		if (holder == null)
 		{
@@ -119,37 +120,37 @@ public struct RecordField : ITable
 		}
 		// The name string must be created before CreateRecord opens the table; a null name writes
 		// a default block.
-		OptionsBlock options = ((holder.GetName() == null) ? default(OptionsBlock) : builder.Jr0lZ18uXz5uNHSfzS(holder.GetName()));
+		StringOffset options = ((holder.GetName() == null) ? default(StringOffset) : builder.CreateString(holder.GetName()));
 		return CreateRecord(builder, holder.GetKind(), options);
 	}
 
-	public static void WriteOptions(Builder builder, OptionsBlock options)
+	public static void WriteOptions(FlatBufferBuilder builder, StringOffset options)
 	{
 		// Index 1 in the builder matches vtable slot 6: (6 - 4) / 2 = 1.
-		builder.w09Skv5HfALXVFS(1, options.ahy, 0);
+		builder.AddOffset(1, options.Value, 0);
 	}
 
 	[SpecialName]
 	public RecordKind GetKind()
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		// An absent kind returns the enum member used as its default.
 		if (num == 0)
 		{
 			return RecordKind.oRbS80xnxd96M;
 		}
-		return (RecordKind)table.FzLXq34G6_Mc().immLlHl8LYmp(num + table.eKp6IaJ6IL4tWRYN());
+		return (RecordKind)table.bb.GetInt(num + table.bb_pos);
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 
-	public static Offset<RecordField> CreateResult(Builder builder)
+	public static Offset<RecordField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<RecordField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<RecordField>(builder.EndTable());
 	}
 }

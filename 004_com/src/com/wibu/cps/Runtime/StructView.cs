@@ -1,3 +1,5 @@
+using Google.FlatBuffers;
+
 namespace com.wibu.cps.Runtime
 {
     /// <summary>
@@ -7,15 +9,15 @@ namespace com.wibu.cps.Runtime
     public struct StructView
     {
         private int _offset;
-        private ByteBuffer2 _buffer;
+        private ByteBuffer _buffer;
 
-        public StructView(int offset, ByteBuffer2 buffer) : this()
+        public StructView(int offset, ByteBuffer buffer) : this()
         {
             Buffer = buffer;
             Offset = offset;
         }
 
-        public ByteBuffer2 Buffer
+        public ByteBuffer Buffer
         {
             get { return _buffer; }
             private set { _buffer = value; }

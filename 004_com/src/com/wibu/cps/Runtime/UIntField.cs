@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,17 +8,17 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct UIntField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
-	public static UIntField FromContext(ByteBuffer2 buffer)
+	public static UIntField FromContext(ByteBuffer buffer)
 	{
 		// Binds a fresh default struct, so no earlier binding carries over.
 		return Read(buffer, default(UIntField));
 	}
 
-	public static void WriteValue(Builder builder, uint value)
+	public static void WriteValue(FlatBufferBuilder builder, uint value)
 	{
-		builder._Xsj8_bZwQR7R(0, value, 0u);
+		builder.AddUint(0, value, 0u);
 	}
 
 	/// <summary>
@@ -35,15 +36,15 @@ public struct UIntField : ITable
 		return holder;
 	}
 
-	public static UIntField Read(ByteBuffer2 buffer, UIntField field)
+	public static UIntField Read(ByteBuffer buffer, UIntField field)
 	{
 		// The root position is the stored relative offset plus the position it was read from.
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
-	public static Offset<UIntField> CreateResult(Builder builder)
+	public static Offset<UIntField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<UIntField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<UIntField>(builder.EndTable());
 	}
 
 	/// <summary>
@@ -52,11 +53,11 @@ public struct UIntField : ITable
 	/// </summary>
 	public bool SetValue(uint value)
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
 			// The field address is the slot offset from the vtable plus the table's own position.
-			table.FzLXq34G6_Mc().aiiBfSXreLY9e(num + table.eKp6IaJ6IL4tWRYN(), value);
+			table.bb.PutUint(num + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -64,24 +65,24 @@ public struct UIntField : ITable
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
 	/// <summary>
 	/// One field slot is reserved; WriteValue must follow before CreateResult.
 	/// </summary>
-	public static void PrepareWrite(Builder builder)
+	public static void PrepareWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
-	public static Offset<UIntField> WriteFromHolder(Builder builder, UIntHolder holder)
+	public static Offset<UIntField> WriteFromHolder(FlatBufferBuilder builder, UIntHolder holder)
 	{
 		// A null holder yields a default offset instead of writing an empty table.
 		if (holder == null)
@@ -91,10 +92,10 @@ public struct UIntField : ITable
 		return WriteUInt(builder, holder.GetValue());
 	}
 
-	public static Offset<UIntField> WriteUInt(Builder builder, uint value)
+	public static Offset<UIntField> WriteUInt(FlatBufferBuilder builder, uint value)
 	{
 		// The slot count must cover every index written next, here only index 0.
-		builder.oCJhIWUMHilG2wPm(1);
+		builder.StartTable(1);
 		// A value equal to the default 0 passes 0u as the default to the builder call.
 		WriteValue(builder, value);
 		return CreateResult(builder);
@@ -103,29 +104,29 @@ public struct UIntField : ITable
 	[SpecialName]
 	public uint Value()
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		// A zero slot offset means the field was not stored, so the default 0 is returned.
 		if (num == 0)
 		{
 			return 0u;
 		}
-		return table.FzLXq34G6_Mc().IKMamIq1PU1MQ(num + table.eKp6IaJ6IL4tWRYN());
+		return table.bb.GetUint(num + table.bb_pos);
 	}
 
 	/// <summary>
 	/// Returns this copy after binding; since this is a struct, the caller must use the return
 	/// value.
 	/// </summary>
-	public UIntField Bind(int position, ByteBuffer2 buffer)
+	public UIntField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 }

@@ -10,6 +10,6 @@ public static class UIntReadChecks
 {
 	public static bool Verify(IVerifier verifier, uint tablePosition)
 	{
-		return verifier.o0qkqrFUUUxtD9nGCR5cgo(tablePosition) && verifier.ahh(tablePosition, 4, 4uL, 4uL, false) && verifier.yUa5Gob9kH3W4GRt1GFa(tablePosition);
+		return verifier.VerifyTableStart(tablePosition) && verifier.VerifyField(tablePosition, 4, 4uL, 4uL, false) && verifier.VerifyTableEnd(tablePosition);
 	}
 }

@@ -1,26 +1,27 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct UIntTable : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
-		public static UIntTable ReadInto(ByteBuffer2 buffer, UIntTable table)
+		public static UIntTable ReadInto(ByteBuffer buffer, UIntTable table)
 		{
 			// The struct is changed as a copy; only the returned value is bound to the buffer.
-			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
 		public void WriteTo(UIntValue target)
@@ -29,25 +30,25 @@ namespace com.wibu.cps.Runtime
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 
 		public bool SetValue(uint value)
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset != 0)
 			{
 				// Changes only a stored field; a value that was left out at its default gives
 				// false.
-				accessor.GetBuffer().PutUInt(fieldOffset + accessor.GetPosition(), value);
+				accessor.bb.PutUint(fieldOffset + accessor.bb_pos, value);
 				return true;
 			}
 			return false;
 		}
 
-		public UIntTable Reset(int position, ByteBuffer2 buffer)
+		public UIntTable Reset(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
@@ -56,30 +57,30 @@ namespace com.wibu.cps.Runtime
 		[System.Runtime.CompilerServices.SpecialName]
 		public uint Value()
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset == 0)
 			{
 				return 0u;
 			}
-			return accessor.GetBuffer().GetUInt(fieldOffset + accessor.GetPosition());
+			return accessor.bb.GetUint(fieldOffset + accessor.bb_pos);
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(1);
 		}
 
-		public static UIntTable Read(ByteBuffer2 buffer)
+		public static UIntTable Read(ByteBuffer buffer)
 		{
 			return ReadInto(buffer, default(UIntTable));
 		}
 
-		public static Offset<UIntTable> EndObject(Builder builder)
+		public static Offset<UIntTable> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<UIntTable>(builder.EndTable());
 		}
 
-		public static Offset<UIntTable> Create(Builder builder, uint value)
+		public static Offset<UIntTable> Create(FlatBufferBuilder builder, uint value)
 		{
 			builder.StartTable(1);
 			AddValue(builder, value);
@@ -93,7 +94,7 @@ namespace com.wibu.cps.Runtime
 			return result;
 		}
 
-		public static Offset<UIntTable> Pack(Builder builder, UIntValue source)
+		public static Offset<UIntTable> Pack(FlatBufferBuilder builder, UIntValue source)
 		{
 			if (source == null)
 			{
@@ -102,7 +103,7 @@ namespace com.wibu.cps.Runtime
 			return Create(builder, source.GetValue());
 		}
 
-		public static void AddValue(Builder builder, uint value)
+		public static void AddValue(FlatBufferBuilder builder, uint value)
 		{
 			// A value of 0 matches the default and is not stored.
 			builder.AddUint(0, value, 0u);

@@ -1,16 +1,17 @@
 using System;
+using Google.FlatBuffers;
 namespace com.wibu.cps.Runtime
 {
 	public struct UIntTableRef : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
-		public static UIntTableRef Read(ByteBuffer2 buffer)
+		public static UIntTableRef Read(ByteBuffer buffer)
 		{
 			return ReadInto(buffer, default(UIntTableRef));
 		}
 
-		public static Offset<UIntTableRef> EndObject(Builder builder)
+		public static Offset<UIntTableRef> EndObject(FlatBufferBuilder builder)
 		{
 			return new Offset<UIntTableRef>(builder.EndTable());
 		}
@@ -22,40 +23,40 @@ namespace com.wibu.cps.Runtime
 			return result;
 		}
 
-		public static void AddValue(Builder builder, uint value)
+		public static void AddValue(FlatBufferBuilder builder, uint value)
 		{
 			builder.AddUint(0, value, 0u);
 		}
 
 		public bool SetValue(uint value)
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset != 0)
 			{
 				// Overwrites in place only when the field is present.
-				accessor.GetBuffer().PutUInt(fieldOffset + accessor.GetPosition(), value);
+				accessor.bb.PutUint(fieldOffset + accessor.bb_pos, value);
 				return true;
 			}
 			return false;
 		}
 
-		public UIntTableRef Reset(int position, ByteBuffer2 buffer)
+		public UIntTableRef Reset(int position, ByteBuffer buffer)
 		{
 			Init(position, buffer);
 			return this;
 		}
 
-		public static Offset<UIntTableRef> Create(Builder builder, uint value)
+		public static Offset<UIntTableRef> Create(FlatBufferBuilder builder, uint value)
 		{
 			builder.StartTable(1);
 			AddValue(builder, value);
 			return EndObject(builder);
 		}
 
-		public static UIntTableRef ReadInto(ByteBuffer2 buffer, UIntTableRef table)
+		public static UIntTableRef ReadInto(ByteBuffer buffer, UIntTableRef table)
 		{
 			// Follows the relative root offset at the buffer's position.
-			return table.Reset(buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition(), buffer);
+			return table.Reset(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
 		public void CopyTo(UIntRef target)
@@ -64,22 +65,22 @@ namespace com.wibu.cps.Runtime
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public ByteBuffer2 Buffer()
+		public ByteBuffer Buffer()
 		{
-			return accessor.GetBuffer();
+			return accessor.bb;
 		}
 
-		public static void StartObject(Builder builder)
+		public static void StartObject(FlatBufferBuilder builder)
 		{
 			builder.StartTable(1);
 		}
 
 		public static void Initialize()
 		{
-			ErrorHelper.ValidateVersion();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
-		public static Offset<UIntTableRef> Pack(Builder builder, UIntRef source)
+		public static Offset<UIntTableRef> Pack(FlatBufferBuilder builder, UIntRef source)
 		{
 			if (source == null)
 			{
@@ -88,22 +89,22 @@ namespace com.wibu.cps.Runtime
 			return Create(builder, source.GetValue());
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			accessor = new TableAccessor(position, buffer);
+			accessor = new Table(position, buffer);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public uint Value()
 		{
-			int fieldOffset = accessor.GetFieldOffset(4);
+			int fieldOffset = accessor.__offset(4);
 			if (fieldOffset == 0)
 			{
 				return 0u;
 			}
-			return accessor.GetBuffer().GetUInt(fieldOffset + accessor.GetPosition());
+			return accessor.bb.GetUint(fieldOffset + accessor.bb_pos);
 		}
 	}
 }

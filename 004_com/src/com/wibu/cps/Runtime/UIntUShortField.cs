@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime;
 
@@ -7,23 +8,23 @@ namespace com.wibu.cps.Runtime;
 /// </summary>
 public struct UIntUShortField : ITable
 {
-	private TableAccessor table;
+	private Table table;
 
 	/// <summary>
 	/// Updates only when slot 4 exists; otherwise returns false without writing.
 	/// </summary>
 	public bool SetValue(uint value)
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().aiiBfSXreLY9e(num + table.eKp6IaJ6IL4tWRYN(), value);
+			table.bb.PutUint(num + table.bb_pos, value);
 			return true;
 		}
 		return false;
 	}
 
-	public static Offset<UIntUShortField> WriteFromHolder(Builder builder, UIntUShortHolder holder)
+	public static Offset<UIntUShortField> WriteFromHolder(FlatBufferBuilder builder, UIntUShortHolder holder)
 	{
 		if (holder == null)
 		{
@@ -32,25 +33,25 @@ public struct UIntUShortField : ITable
 		return CreatePair(builder, holder.GetFirst(), holder.GetSecond());
 	}
 
-	public static void BeginWrite(Builder builder)
+	public static void BeginWrite(FlatBufferBuilder builder)
 	{
-		builder.oCJhIWUMHilG2wPm(2);
+		builder.StartTable(2);
 	}
 
-	public static UIntUShortField FromContext(ByteBuffer2 buffer)
+	public static UIntUShortField FromContext(ByteBuffer buffer)
 	{
 		return Read(buffer, default(UIntUShortField));
 	}
 
-	public static Offset<UIntUShortField> CreateResult(Builder builder)
+	public static Offset<UIntUShortField> CreateResult(FlatBufferBuilder builder)
 	{
-		return new Offset<UIntUShortField>(builder.LrVBhBNQ84HJqY());
+		return new Offset<UIntUShortField>(builder.EndTable());
 	}
 
-	public static Offset<UIntUShortField> CreatePair(Builder builder, uint first, ushort second)
+	public static Offset<UIntUShortField> CreatePair(FlatBufferBuilder builder, uint first, ushort second)
 	{
 		// Two slots are reserved for indexes 0 and 1.
-		builder.oCJhIWUMHilG2wPm(2);
+		builder.StartTable(2);
 		// The uint is written before the ushort; changing the order may change the byte layout.
 		WriteFirst(builder, first);
 		WriteSecond(builder, second);
@@ -60,17 +61,17 @@ public struct UIntUShortField : ITable
 	[SpecialName]
 	public uint GetFirst()
 	{
-		int num = table.aii(4);
+		int num = table.__offset(4);
 		if (num == 0)
 		{
 			return 0u;
 		}
-		return table.FzLXq34G6_Mc().IKMamIq1PU1MQ(num + table.eKp6IaJ6IL4tWRYN());
+		return table.bb.GetUint(num + table.bb_pos);
 	}
 
 	public static void ThrowIfInvalid()
 	{
-		ErrorHelper.agv();
+		FlatBufferConstants.FLATBUFFERS_25_2_10();
 	}
 
 	public void CopyTo(UIntUShortHolder holder)
@@ -80,33 +81,33 @@ public struct UIntUShortField : ITable
 	}
 
 	[SpecialName]
-	public ByteBuffer2 Context()
+	public ByteBuffer Context()
 	{
-		return table.FzLXq34G6_Mc();
+		return table.bb;
 	}
 
-	public static void WriteSecond(Builder builder, ushort value)
+	public static void WriteSecond(FlatBufferBuilder builder, ushort value)
 	{
 		// Index 1 maps to vtable slot 6.
-		builder.cyZ4vbiG9eU9lFD(1, value, 0);
+		builder.AddUshort(1, value, 0);
 	}
 
-	void ITable.Reset(int position, ByteBuffer2 buffer) { Assign(position, buffer); }
+	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }
 
-	public void Assign(int position, ByteBuffer2 buffer)
+	public void Assign(int position, ByteBuffer buffer)
 	{
-		table = new TableAccessor(position, buffer);
+		table = new Table(position, buffer);
 	}
 
-	public UIntUShortField Bind(int position, ByteBuffer2 buffer)
+	public UIntUShortField Bind(int position, ByteBuffer buffer)
 	{
 		Assign(position, buffer);
 		return this;
 	}
 
-	public static void WriteFirst(Builder builder, uint value)
+	public static void WriteFirst(FlatBufferBuilder builder, uint value)
 	{
-		builder._Xsj8_bZwQR7R(0, value, 0u);
+		builder.AddUint(0, value, 0u);
 	}
 
 	/// <summary>
@@ -114,10 +115,10 @@ public struct UIntUShortField : ITable
 	/// </summary>
 	public bool SetSecond(ushort value)
 	{
-		int num = table.aii(6);
+		int num = table.__offset(6);
 		if (num != 0)
 		{
-			table.FzLXq34G6_Mc().BSLLVlRvr6irZ8P(num + table.eKp6IaJ6IL4tWRYN(), value);
+			table.bb.PutUshort(num + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -127,17 +128,17 @@ public struct UIntUShortField : ITable
 	public ushort GetSecond()
 	{
 		// A missing ushort reads as 0.
-		int num = table.aii(6);
+		int num = table.__offset(6);
 		if (num == 0)
 		{
 			return 0;
 		}
-		return table.FzLXq34G6_Mc().aff(num + table.eKp6IaJ6IL4tWRYN());
+		return table.bb.GetUshort(num + table.bb_pos);
 	}
 
-	public static UIntUShortField Read(ByteBuffer2 buffer, UIntUShortField field)
+	public static UIntUShortField Read(ByteBuffer buffer, UIntUShortField field)
 	{
-		return field.Bind(buffer.immLlHl8LYmp(buffer.afm()) + buffer.afm(), buffer);
+		return field.Bind(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 	}
 
 	public UIntUShortHolder CreateHolder()

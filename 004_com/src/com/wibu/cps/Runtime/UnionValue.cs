@@ -1,3 +1,5 @@
+using Google.FlatBuffers;
+
 namespace com.wibu.cps.Runtime
 {
 	/// <summary>
@@ -6,38 +8,38 @@ namespace com.wibu.cps.Runtime
 	/// </summary>
 	public struct UnionValue : ITable
 	{
-		private TableAccessor accessor;
+		private Table accessor;
 
 		/// <summary>
 		/// Closes the table opened by Start or CreateUnion. It must follow all Write calls for this
 		/// table.
 		/// </summary>
-		public static Offset<UnionValue> ToOffset(Builder builder)
+		public static Offset<UnionValue> ToOffset(FlatBufferBuilder builder)
 		{
 			return new Offset<UnionValue>(builder.EndTable());
 		}
 
-		public static void Start(Builder builder)
+		public static void Start(FlatBufferBuilder builder)
 		{
 			// The two slots must match the kind and value fields written below.
 			builder.StartTable(2);
 		}
 
-		public static void WriteKind(Builder builder, UnionKind kind)
+		public static void WriteKind(FlatBufferBuilder builder, UnionKind kind)
 		{
 			// The default is 0, so a kind of 0 may be left out of the buffer entirely. Kind then
 			// reads back as None.
 			builder.AddByte(0, (byte)kind, 0);
 		}
 
-		public static void WriteHeader(Builder builder, int valueOffset)
+		public static void WriteHeader(FlatBufferBuilder builder, int valueOffset)
 		{
 			// An offset of 0 equals the default, so the value slot may be omitted, and GetTable
 			// then returns null.
 			builder.AddOffset(1, valueOffset, 0);
 		}
 
-		public static Offset<UnionValue> CreateUnion(Builder builder, UnionKind kind, int valueOffset)
+		public static Offset<UnionValue> CreateUnion(FlatBufferBuilder builder, UnionKind kind, int valueOffset)
 		{
 			builder.StartTable(2);
 			// The 4-byte offset is added before the 1-byte kind, the usual larger-first order that
@@ -50,12 +52,12 @@ namespace com.wibu.cps.Runtime
 		public TTable? GetTable<TTable>() where TTable : struct, ITable
 		{
 			// This reads slot 1. A result of 0 means no value was stored.
-			int offset = this.accessor.FieldOffset(6);
+			int offset = this.accessor.__offset(6);
 			if (offset == 0)
 			{
 				return default(TTable?);
 			}
-			return new TTable?(this.accessor.Union<TTable>(offset + this.accessor.Position()));
+			return new TTable?(this.accessor.Union<TTable>(offset + this.accessor.bb_pos));
 		}
 
 		public LicenseSegment GetBl()
@@ -136,35 +138,35 @@ namespace com.wibu.cps.Runtime
 			return this.GetTable<BoolTable>().Value;
 		}
 
-		public ByteBuffer2 Storage
+		public ByteBuffer Storage
 		{
 			get
 			{
-				return this.accessor.Buffer();
+				return this.accessor.bb;
 			}
 		}
 
-		void ITable.Reset(int position, ByteBuffer2 buffer) { Init(position, buffer); }
+		void ITable.Reset(int position, ByteBuffer buffer) { Init(position, buffer); }
 
-		public void Init(int position, ByteBuffer2 buffer)
+		public void Init(int position, ByteBuffer buffer)
 		{
-			this.accessor = new TableAccessor(position, buffer);
+			this.accessor = new Table(position, buffer);
 		}
 
-		public UnionValue WithStorage(int position, ByteBuffer2 buffer)
+		public UnionValue WithStorage(int position, ByteBuffer buffer)
 		{
 			this.Init(position, buffer);
 			return this;
 		}
 
-		public static UnionValue Wrap(ByteBuffer2 buffer, UnionValue value)
+		public static UnionValue Wrap(ByteBuffer buffer, UnionValue value)
 		{
 			// The buffer starts with a 32-bit offset to the root table, relative to the current
 			// position. For example, position 8 holding 12 gives a table at 20.
-			return value.WithStorage(buffer.GetInt(buffer.Position()) + buffer.Position(), buffer);
+			return value.WithStorage(buffer.GetInt(buffer.Position) + buffer.Position, buffer);
 		}
 
-		public static UnionValue FromBytes(ByteBuffer2 buffer)
+		public static UnionValue FromBytes(ByteBuffer buffer)
 		{
 			return UnionValue.Wrap(buffer, default(UnionValue));
 		}
@@ -175,18 +177,18 @@ namespace com.wibu.cps.Runtime
 			{
 				// Slot 0 at vtable offset 4 is absent when the kind was written as its default,
 				// and it is reported as None.
-				int offset = this.accessor.FieldOffset(4);
+				int offset = this.accessor.__offset(4);
 				if (offset == 0)
 				{
 					return UnionKind.None;
 				}
-				return (UnionKind)this.accessor.Buffer().GetByte(offset + this.accessor.Position());
+				return (UnionKind)this.accessor.bb.Get(offset + this.accessor.bb_pos);
 			}
 		}
 
 		public static void Touch()
 		{
-			ErrorHelper.Check();
+			FlatBufferConstants.FLATBUFFERS_25_2_10();
 		}
 
 		public ValueHolder Pack()
@@ -254,7 +256,7 @@ namespace com.wibu.cps.Runtime
 			}
 		}
 
-		public static Offset<UnionValue> FromBuilder(Builder builder, ValueHolder holder)
+		public static Offset<UnionValue> FromBuilder(FlatBufferBuilder builder, ValueHolder holder)
 		{
 			if (holder == null)
 			{

@@ -1,3 +1,5 @@
+using Google.FlatBuffers;
+
 namespace com.wibu.cps.Runtime
 {
 	/// <summary>
@@ -36,7 +38,7 @@ namespace com.wibu.cps.Runtime
 		/// Writes the value as the table of its kind and returns that table's offset; a kind with
 		/// no table, or a value of another type, writes nothing and returns 0.
 		/// </summary>
-		public static int Pack(Builder builder, ValueWriter writer)
+		public static int Pack(FlatBufferBuilder builder, ValueWriter writer)
 		{
 			object value = writer.GetValue();
 			switch (writer.GetKind())
@@ -68,7 +70,7 @@ namespace com.wibu.cps.Runtime
 				case UnionKind.BoolValue2:
 					return BoolValue2.ReadBox(builder, value as BoolBox).Value;
 				case UnionKind.Blob:
-					return ByteSequence.WriteBuffer(builder, value as ByteBuffer).Value;
+					return ByteSequence.WriteBuffer(builder, value as ByteSequenceHolder).Value;
 				case UnionKind.ColorTable:
 					return KeyBlock.Pack(builder, value as KeyBlockObject).Value;
 				default:

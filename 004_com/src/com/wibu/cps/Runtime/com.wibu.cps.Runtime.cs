@@ -3,6 +3,7 @@ using System;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
+using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime
 {
@@ -18,10 +19,10 @@ namespace com.wibu.cps.Runtime
         {
             // The index is relative to the struct's start and is not range-checked here. Callers
             // keep it within 0 to 15.
-            return (accessor.Buffer.GetByte((accessor.Offset + index)));
+            return (accessor.Buffer.Get((accessor.Offset + index)));
         }
 
-        public static Offset<Uint128Value> Deserialize(Builder builder, ByteBlock block)
+        public static Offset<Uint128Value> Deserialize(FlatBufferBuilder builder, ByteBlock block)
         {
             // A null block yields the default offset of 0, meaning no value is written.
             if (block == null)
@@ -39,9 +40,9 @@ namespace com.wibu.cps.Runtime
             return block;
         }
 
-        void ITable.Reset(int position, ByteBuffer2 buffer) { Attach(position, buffer); }
+        void ITable.Reset(int position, ByteBuffer buffer) { Attach(position, buffer); }
 
-        public void Attach(int position, ByteBuffer2 buffer)
+        public void Attach(int position, ByteBuffer buffer)
         {
             accessor = new StructView(position, buffer);
         }
@@ -50,7 +51,7 @@ namespace com.wibu.cps.Runtime
         /// Structs are copied, so the caller gets a copy attached to the new position. The instance
         /// it was called on is attached as well.
         /// </summary>
-        public Uint128Value Wrap(int position, ByteBuffer2 buffer)
+        public Uint128Value Wrap(int position, ByteBuffer buffer)
         {
             Attach(position, buffer);
             return this;
@@ -62,7 +63,7 @@ namespace com.wibu.cps.Runtime
         /// the array. The array must hold at least 16 bytes or indexing throws; bytes beyond the
         /// first 16 are ignored.
         /// </summary>
-        public static Offset<Uint128Value> WriteLittleEndian(Builder builder, byte[] bytes)
+        public static Offset<Uint128Value> WriteLittleEndian(FlatBufferBuilder builder, byte[] bytes)
         {
             // Alignment 1 with 16 bytes reserved: the block is an inline struct with no padding,
             // so the 16 PutByte calls below must fit without the builder growing in between.
@@ -71,7 +72,7 @@ namespace com.wibu.cps.Runtime
             {
                 builder.PutByte(bytes[index - 1]);
             }
-            return new Offset<Uint128Value>(builder.GetOffset());
+            return new Offset<Uint128Value>(builder.Offset);
         }
 
         /// <summary>
@@ -88,7 +89,7 @@ namespace com.wibu.cps.Runtime
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public ByteBuffer2 Target()
+        public ByteBuffer Target()
         {
             return accessor.Buffer;
         }
@@ -130,31 +131,31 @@ namespace com.wibu.cps.Runtime
     /// </summary>
     public struct UInt64Value : ITable
     {
-        private TableAccessor table;
+        private Table table;
 
-        public static UInt64Value ReadFrom(ByteBuffer2 buffer, UInt64Value value)
+        public static UInt64Value ReadFrom(ByteBuffer buffer, UInt64Value value)
         {
             // The int at the buffer's current position is a root offset relative to that position,
             // so the table starts at position plus that value.
-            return (value.Bind((buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition()), buffer));
+            return (value.Bind((buffer.GetInt(buffer.Position) + buffer.Position), buffer));
         }
 
         public static void Initialize()
         {
-            ErrorHelper.CheckVersion();
+            FlatBufferConstants.FLATBUFFERS_25_2_10();
         }
 
         public bool TrySetValue(ulong value)
         {
             // Vtable slot 4 is the first field, matching field index 0 used by WriteValue. Masking
             // with ushort.MaxValue leaves 4 unchanged.
-            int offset = table.GetFieldOffset(ushort.MaxValue & 4);
+            int offset = table.__offset(ushort.MaxValue & 4);
             // A zero offset means the field is absent from this table. Because WriteValue passes a
             // default of 0, a stored 0 may have been left out, so setting a value in place can
             // fail even on a well-formed table.
             if (offset != 0)
             {
-                table.GetBuffer().PutUlong((offset + table.GetPosition()), value);
+                table.bb.PutUlong((offset + table.bb_pos), value);
                 return true;
             }
             return false;
@@ -164,27 +165,27 @@ namespace com.wibu.cps.Runtime
         public ulong GetValue()
         {
             // Same slot as TrySetValue; the two must stay in step with WriteValue's field index.
-            int offset = table.GetFieldOffset(ushort.MaxValue & 4);
+            int offset = table.__offset(ushort.MaxValue & 4);
             if (offset == 0)
             {
                 // An absent field reads as 0, the same default WriteValue omits, so a round trip
                 // of 0 still yields 0.
                 return checked((ulong)0uL);
             }
-            return (table.GetBuffer().GetUlong((offset + table.GetPosition())));
+            return (table.bb.GetUlong((offset + table.bb_pos)));
         }
 
-        public UInt64Value Bind(int position, ByteBuffer2 buffer)
+        public UInt64Value Bind(int position, ByteBuffer buffer)
         {
             Attach(position, buffer);
             return this;
         }
 
-        void ITable.Reset(int position, ByteBuffer2 buffer) { Attach(position, buffer); }
+        void ITable.Reset(int position, ByteBuffer buffer) { Attach(position, buffer); }
 
-        public void Attach(int position, ByteBuffer2 buffer)
+        public void Attach(int position, ByteBuffer buffer)
         {
-            table = new TableAccessor(position, buffer);
+            table = new Table(position, buffer);
         }
 
         public void WriteTo(UInt64Box box)
@@ -196,7 +197,7 @@ namespace com.wibu.cps.Runtime
         /// A null box yields offset 0 and no table, so Serialize can return 0 for a UInt64 kind
         /// with no payload.
         /// </summary>
-        public static Offset<UInt64Value> ReadBox(Builder builder, UInt64Box box)
+        public static Offset<UInt64Value> ReadBox(FlatBufferBuilder builder, UInt64Box box)
         {
             if (box == null)
             {
@@ -206,20 +207,20 @@ namespace com.wibu.cps.Runtime
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public ByteBuffer2 Target()
+        public ByteBuffer Target()
         {
-            return table.GetBuffer();
+            return table.bb;
         }
 
         /// <summary>
         /// Opens a table with room for one field; it must be followed by WriteValue and Finish.
         /// </summary>
-        public static void WriteHeader(Builder builder)
+        public static void WriteHeader(FlatBufferBuilder builder)
         {
             builder.StartTable(1);
         }
 
-        public static void WriteValue(Builder builder, ulong value)
+        public static void WriteValue(FlatBufferBuilder builder, ulong value)
         {
             // Field index 0 with default 0: the builder may skip the field when the value equals
             // the default, and GetValue then reports 0 through the absent-field path.
@@ -237,19 +238,19 @@ namespace com.wibu.cps.Runtime
         /// StartTable, the field write and EndTable must run in this order with no other table
         /// started in between, because the builder tracks one open table at a time.
         /// </summary>
-        public static Offset<UInt64Value> Serialize(Builder builder, ulong value)
+        public static Offset<UInt64Value> Serialize(FlatBufferBuilder builder, ulong value)
         {
             builder.StartTable(1);
             WriteValue(builder, value);
             return (Finish(builder));
         }
 
-        public static UInt64Value Create(ByteBuffer2 buffer)
+        public static UInt64Value Create(ByteBuffer buffer)
         {
             return ReadFrom(buffer, new UInt64Value());
         }
 
-        public static Offset<UInt64Value> Finish(Builder builder)
+        public static Offset<UInt64Value> Finish(FlatBufferBuilder builder)
         {
             return new Offset<UInt64Value>(builder.EndTable());
         }
@@ -293,26 +294,26 @@ namespace com.wibu.cps.Runtime
 
     public struct BoolValue2 : ITable
     {
-        private TableAccessor table;
+        private Table table;
 
         [System.Runtime.CompilerServices.SpecialName]
-        public ByteBuffer2 Target()
+        public ByteBuffer Target()
         {
-            return table.GetBuffer();
+            return table.bb;
         }
 
-        public BoolValue2 Bind(int position, ByteBuffer2 buffer)
+        public BoolValue2 Bind(int position, ByteBuffer buffer)
         {
             Attach(position, buffer);
             return this;
         }
 
-        public static BoolValue2 ReadFrom(ByteBuffer2 buffer, BoolValue2 value)
+        public static BoolValue2 ReadFrom(ByteBuffer buffer, BoolValue2 value)
         {
-            return (value.Bind((buffer.GetInt(buffer.GetPosition()) + buffer.GetPosition()), buffer));
+            return (value.Bind((buffer.GetInt(buffer.Position) + buffer.Position), buffer));
         }
 
-        public static Offset<BoolValue2> Serialize(Builder builder, bool value)
+        public static Offset<BoolValue2> Serialize(FlatBufferBuilder builder, bool value)
         {
             builder.StartTable(1);
             WriteValue(builder, value);
@@ -321,17 +322,17 @@ namespace com.wibu.cps.Runtime
 
         public static void Initialize()
         {
-            ErrorHelper.CheckVersion();
+            FlatBufferConstants.FLATBUFFERS_25_2_10();
         }
 
-        void ITable.Reset(int position, ByteBuffer2 buffer) { Attach(position, buffer); }
+        void ITable.Reset(int position, ByteBuffer buffer) { Attach(position, buffer); }
 
-        public void Attach(int position, ByteBuffer2 buffer)
+        public void Attach(int position, ByteBuffer buffer)
         {
-            table = new TableAccessor(position, buffer);
+            table = new Table(position, buffer);
         }
 
-        public static void WriteValue(Builder builder, bool value)
+        public static void WriteValue(FlatBufferBuilder builder, bool value)
         {
             // Default false, so a false value may be omitted and then reads back as false through
             // the absent-field path.
@@ -342,17 +343,17 @@ namespace com.wibu.cps.Runtime
         {
             // Same vtable slot as GetValue and as field 0 in WriteValue; false is returned when
             // the field was not stored, for example because false was left out as the default.
-            int offset = table.GetFieldOffset(ushort.MaxValue & 4);
+            int offset = table.__offset(ushort.MaxValue & 4);
             if (offset != 0)
             {
                 // Stored as a single byte of 1 or 0; GetValue treats any nonzero byte as true.
-                table.GetBuffer().PutByte((offset + table.GetPosition()), (byte)((value != false) ? 1 : 0));
+                table.bb.PutByte((offset + table.bb_pos), (byte)((value != false) ? 1 : 0));
                 return true;
             }
             return false;
         }
 
-        public static void WriteHeader(Builder builder)
+        public static void WriteHeader(FlatBufferBuilder builder)
         {
             builder.StartTable(1);
         }
@@ -372,7 +373,7 @@ namespace com.wibu.cps.Runtime
         /// <summary>
         /// A null box gives offset 0, as in the UInt64 case.
         /// </summary>
-        public static Offset<BoolValue2> ReadBox(Builder builder, BoolBox box)
+        public static Offset<BoolValue2> ReadBox(FlatBufferBuilder builder, BoolBox box)
         {
             if (box == null)
             {
@@ -381,7 +382,7 @@ namespace com.wibu.cps.Runtime
             return (Serialize(builder, box.GetValue()));
         }
 
-        public static BoolValue2 Create(ByteBuffer2 buffer)
+        public static BoolValue2 Create(ByteBuffer buffer)
         {
             return (ReadFrom(buffer, new BoolValue2()));
         }
@@ -389,15 +390,15 @@ namespace com.wibu.cps.Runtime
         [System.Runtime.CompilerServices.SpecialName]
         public bool GetValue()
         {
-            int offset = table.GetFieldOffset(ushort.MaxValue & 4);
+            int offset = table.__offset(ushort.MaxValue & 4);
             if (offset == 0)
             {
                 return false;
             }
-            return (table.GetBuffer().GetByte((offset + table.GetPosition())) != 0);
+            return (table.bb.Get((offset + table.bb_pos)) != 0);
         }
 
-        public static Offset<BoolValue2> Finish(Builder builder)
+        public static Offset<BoolValue2> Finish(FlatBufferBuilder builder)
         {
             return new Offset<BoolValue2>(builder.EndTable());
         }
@@ -495,9 +496,9 @@ namespace com.wibu.cps.Runtime
             return (this.As<UInt64Box>());
         }
 
-        public ByteBuffer GetF5()
+        public ByteSequenceHolder GetF5()
         {
-            return (this.As<ByteBuffer>());
+            return (this.As<ByteSequenceHolder>());
         }
 
         public static TaggedValue FromDd(ItemHolder value)
@@ -524,7 +525,7 @@ namespace com.wibu.cps.Runtime
             SetPayload(null);
         }
 
-        public static TaggedValue FromF5(ByteBuffer value)
+        public static TaggedValue FromF5(ByteSequenceHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Blob);
@@ -609,7 +610,7 @@ namespace com.wibu.cps.Runtime
         /// Writes the payload as the table matching its kind and returns that table's offset. A
         /// None or unrecognised kind writes nothing and returns 0, which callers read as no value.
         /// </summary>
-        public static int Serialize(Builder builder, TaggedValue value)
+        public static int Serialize(FlatBufferBuilder builder, TaggedValue value)
         {
             switch (value.GetKind())
             {
