@@ -52,41 +52,41 @@ public class RuntimeTests
 
 		return new()
 		{
-			(TaggedValue.FromV9T(intHolder), u => Assert.Equal(-5, u.GetTable<IntField>().Value.GetValue())),
-			(TaggedValue.FromDgs(uintHolder), u => Assert.Equal(7u, u.GetTable<UIntField>().Value.Value())),
-			(TaggedValue.FromBk(counter), u => Assert.Equal(9, u.GetTable<CounterField>().Value.GetValue())),
-			(TaggedValue.FromBf(pair), u => Assert.Equal((1u, (ushort)2), (u.GetTable<UIntUShortField>().Value.GetFirst(), u.GetTable<UIntUShortField>().Value.GetSecond()))),
-			(TaggedValue.FromAw(integer), u => Assert.Equal(3u, u.GetTable<IntegerField>().Value.Value())),
-			(TaggedValue.FromBw(uintValue), u => Assert.Equal(11u, u.GetTable<UIntTable>().Value.Value())),
-			(TaggedValue.FromYxs(optional), u => Assert.Equal(12u, u.GetTable<OptionalUIntTable>().Value.Value())),
+			(TaggedValue.FromIntHolder(intHolder), u => Assert.Equal(-5, u.GetTable<IntField>().Value.GetValue())),
+			(TaggedValue.FromUIntHolder(uintHolder), u => Assert.Equal(7u, u.GetTable<UIntField>().Value.Value())),
+			(TaggedValue.FromCounterHolder(counter), u => Assert.Equal(9, u.GetTable<CounterField>().Value.GetValue())),
+			(TaggedValue.FromUIntUShortHolder(pair), u => Assert.Equal((1u, (ushort)2), (u.GetTable<UIntUShortField>().Value.GetFirst(), u.GetTable<UIntUShortField>().Value.GetSecond()))),
+			(TaggedValue.FromIntegerHolder(integer), u => Assert.Equal(3u, u.GetTable<IntegerField>().Value.Value())),
+			(TaggedValue.FromUIntValue(uintValue), u => Assert.Equal(11u, u.GetTable<UIntTable>().Value.Value())),
+			(TaggedValue.FromOptionalUIntValue(optional), u => Assert.Equal(12u, u.GetTable<OptionalUIntTable>().Value.Value())),
 			(TaggedValue.FromUInt64Box(big), u => Assert.Equal(ulong.MaxValue, u.GetTable<UInt64Value>().Value.GetValue())),
-			(TaggedValue.FromCx(record), u => Assert.Equal((RecordKind.Enabled, "rec"), (u.GetWTRun().GetKind(), u.GetWTRun().GetName()))),
-			(TaggedValue.FromAk(entry), u =>
+			(TaggedValue.FromRecordHolder(record), u => Assert.Equal((RecordKind.Enabled, "rec"), (u.GetRecordField().GetKind(), u.GetRecordField().GetName()))),
+			(TaggedValue.FromTableBuilder(entry), u =>
 			{
-				var read = u.GetBt().ToBuilder();
+				var read = u.GetFlatTable().ToBuilder();
 				Assert.Equal(5u, read.Offset());
 				Assert.Equal(new byte[] { 1, 2 }, read.Data());
 				Assert.Equal(new byte[] { 3 }, read.VTable());
 			}),
-			(TaggedValue.FromDd(item), u =>
+			(TaggedValue.FromItemHolder(item), u =>
 			{
 				var read = u.GetTable<ItemTable>().Value;
 				Assert.Equal((21u, 2u, 99u), (read.Identifier(), read.Revision(), read.Checksum()));
 				Assert.Equal(new byte[] { 8 }, read.Data());
 			}),
-			(TaggedValue.FromAo(segment), u => Assert.Equal(new byte[] { 4, 5 }, u.GetBl().CreateBuffer().GetBuffer().GetItems())),
-			(TaggedValue.FromMaZ(session), u =>
+			(TaggedValue.FromByteBufferHolder(segment), u => Assert.Equal(new byte[] { 4, 5 }, u.GetLicenseSegment().CreateBuffer().GetBuffer().GetItems())),
+			(TaggedValue.FromRecordBuffer(session), u =>
 			{
-				var read = u.GetGauge().CreateWriter();
+				var read = u.GetExtendedRecord().CreateWriter();
 				Assert.Equal(new byte[] { 1 }, read.GetPrimary().GetItems());
 				Assert.Null(read.GetSecondary());
 				Assert.Equal(new byte[] { 3 }, read.GetTertiary().GetItems());
 				Assert.Equal(0xAB, read.GetExtra().GetData()[15]);
 				Assert.Equal(0xCD, read.GetMeta().GetData()[63]);
 			}),
-			(TaggedValue.FromBs(handle), u => Assert.Equal(77u, u.GetTable<Section>().Value.Offset)),
-			(TaggedValue.FromCf(new EmptyTableBuilder()), u => Assert.True(u.GetTable<EmptyTable2>().HasValue)),
-			(TaggedValue.FromF5(PayloadOf(9, 8)), u => Assert.Equal(new byte[] { 9, 8 }, u.GetCz().ToBytes())),
+			(TaggedValue.FromHandle(handle), u => Assert.Equal(77u, u.GetTable<Section>().Value.Offset)),
+			(TaggedValue.FromEmptyTableBuilder(new EmptyTableBuilder()), u => Assert.True(u.GetTable<EmptyTable2>().HasValue)),
+			(TaggedValue.FromByteSequenceHolder(PayloadOf(9, 8)), u => Assert.Equal(new byte[] { 9, 8 }, u.GetByteSequence().ToBytes())),
 		};
 	}
 
@@ -115,7 +115,7 @@ public class RuntimeTests
 		builder = new FlatBufferBuilder(32);
 		var again = Read(Finish(builder, UnionValue.FromBuilder(builder, holder).Value));
 
-		Assert.Equal(42, again.GetCg().Value());
+		Assert.Equal(42, again.GetIntTable().Value());
 	}
 
 	[Fact]
@@ -152,7 +152,7 @@ public class RuntimeTests
 	{
 		var record = new RecordHolder();
 		record.SetName("abc");
-		byte[] bytes = UnionBytes(TaggedValue.FromCx(record));
+		byte[] bytes = UnionBytes(TaggedValue.FromRecordHolder(record));
 		Assert.True(Verify(bytes));
 
 		Assert.False(Verify(bytes[..^6]));

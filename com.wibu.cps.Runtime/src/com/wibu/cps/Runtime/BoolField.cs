@@ -13,13 +13,13 @@ public struct BoolField : ITable
 	[SpecialName]
 	public bool ReadValue()
 	{
-		int num = table.__offset(4);
-		if (num == 0)
+		int offset = table.__offset(4);
+		if (offset == 0)
 		{
 			return false;
 		}
 		// Any nonzero stored byte reads as true.
-		return table.bb.Get(num + table.bb_pos) != 0;
+		return table.bb.Get(offset + table.bb_pos) != 0;
 	}
 
 	public static void BeginWrite(FlatBufferBuilder builder)
@@ -37,10 +37,10 @@ public struct BoolField : ITable
 	/// </summary>
 	public bool SetValue(bool value)
 	{
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
-			table.bb.PutByte(num + table.bb_pos, (byte)(value ? 1u : 0u));
+			table.bb.PutByte(offset + table.bb_pos, (byte)(value ? 1u : 0u));
 			return true;
 		}
 		return false;

@@ -53,12 +53,12 @@ public struct CounterField : ITable
 	public int GetValue()
 	{
 		// An absent slot reads as 0.
-		int num = table.__offset(4);
-		if (num == 0)
+		int offset = table.__offset(4);
+		if (offset == 0)
 		{
 			return 0;
 		}
-		return table.bb.GetInt(num + table.bb_pos);
+		return table.bb.GetInt(offset + table.bb_pos);
 	}
 
 	public static void WriteCount(FlatBufferBuilder builder, int value)
@@ -83,10 +83,10 @@ public struct CounterField : ITable
 	public bool SetValue(int value)
 	{
 		// Returns false when slot 4 is absent; nothing is written.
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
-			table.bb.PutInt(num + table.bb_pos, value);
+			table.bb.PutInt(offset + table.bb_pos, value);
 			return true;
 		}
 		return false;

@@ -56,22 +56,22 @@ public struct FlagField : ITable
 	[SpecialName]
 	public bool GetValue()
 	{
-		int num = table.__offset(4);
-		if (num == 0)
+		int offset = table.__offset(4);
+		if (offset == 0)
 		{
 			return false;
 		}
 		// Any nonzero byte reads as true; an absent slot reads as false.
-		return table.bb.Get(num + table.bb_pos) != 0;
+		return table.bb.Get(offset + table.bb_pos) != 0;
 	}
 
 	public bool SetValue(bool value)
 	{
 		// Returns false when slot 4 is absent; true is stored as 1.
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
-			table.bb.PutByte(num + table.bb_pos, (byte)(value ? 1u : 0u));
+			table.bb.PutByte(offset + table.bb_pos, (byte)(value ? 1u : 0u));
 			return true;
 		}
 		return false;

@@ -15,10 +15,10 @@ public struct IntField : ITable
 	/// </summary>
 	public bool SetValue(int value)
 	{
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
-			table.bb.PutInt(num + table.bb_pos, value);
+			table.bb.PutInt(offset + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -62,13 +62,13 @@ public struct IntField : ITable
 	[SpecialName]
 	public int GetValue()
 	{
-		int num = table.__offset(4);
+		int offset = table.__offset(4);
 		// An absent slot reads as 0, indistinguishable from a stored 0.
-		if (num == 0)
+		if (offset == 0)
 		{
 			return 0;
 		}
-		return table.bb.GetInt(num + table.bb_pos);
+		return table.bb.GetInt(offset + table.bb_pos);
 	}
 
 	public static Offset<IntField> WriteFromHolder(FlatBufferBuilder builder, IntHolder holder)

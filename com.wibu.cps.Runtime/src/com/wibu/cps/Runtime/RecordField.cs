@@ -37,10 +37,10 @@ public struct RecordField : ITable
 	public bool SetKind(RecordKind kind)
 	{
 		// Returns false if no kind was stored; the enum is written as its int value.
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
-			table.bb.PutInt(num + table.bb_pos, (int)kind);
+			table.bb.PutInt(offset + table.bb_pos, (int)kind);
 			return true;
 		}
 		return false;
@@ -87,13 +87,13 @@ public struct RecordField : ITable
 	public string GetName()
 	{
 		// An absent name returns null rather than an empty string.
-		int num = table.__offset(6);
-		if (num == 0)
+		int offset = table.__offset(6);
+		if (offset == 0)
 		{
 			return null;
 		}
 		// Reads the string the slot points to, relative to the table position.
-		return table.__string(num + table.bb_pos);
+		return table.__string(offset + table.bb_pos);
 	}
 
 	public RecordHolder CreateHolder()
@@ -133,13 +133,13 @@ public struct RecordField : ITable
 	[SpecialName]
 	public RecordKind GetKind()
 	{
-		int num = table.__offset(4);
+		int offset = table.__offset(4);
 		// An absent kind returns the enum member used as its default.
-		if (num == 0)
+		if (offset == 0)
 		{
 			return RecordKind.oRbS80xnxd96M;
 		}
-		return (RecordKind)table.bb.GetInt(num + table.bb_pos);
+		return (RecordKind)table.bb.GetInt(offset + table.bb_pos);
 	}
 
 	void ITable.Reset(int position, ByteBuffer buffer) { Assign(position, buffer); }

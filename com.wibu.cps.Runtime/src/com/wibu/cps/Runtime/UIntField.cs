@@ -53,11 +53,11 @@ public struct UIntField : ITable
 	/// </summary>
 	public bool SetValue(uint value)
 	{
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
 			// The field address is the slot offset from the vtable plus the table's own position.
-			table.bb.PutUint(num + table.bb_pos, value);
+			table.bb.PutUint(offset + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -104,13 +104,13 @@ public struct UIntField : ITable
 	[SpecialName]
 	public uint Value()
 	{
-		int num = table.__offset(4);
+		int offset = table.__offset(4);
 		// A zero slot offset means the field was not stored, so the default 0 is returned.
-		if (num == 0)
+		if (offset == 0)
 		{
 			return 0u;
 		}
-		return table.bb.GetUint(num + table.bb_pos);
+		return table.bb.GetUint(offset + table.bb_pos);
 	}
 
 	/// <summary>

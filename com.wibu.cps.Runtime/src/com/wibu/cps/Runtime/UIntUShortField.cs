@@ -15,10 +15,10 @@ public struct UIntUShortField : ITable
 	/// </summary>
 	public bool SetValue(uint value)
 	{
-		int num = table.__offset(4);
-		if (num != 0)
+		int offset = table.__offset(4);
+		if (offset != 0)
 		{
-			table.bb.PutUint(num + table.bb_pos, value);
+			table.bb.PutUint(offset + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -61,12 +61,12 @@ public struct UIntUShortField : ITable
 	[SpecialName]
 	public uint GetFirst()
 	{
-		int num = table.__offset(4);
-		if (num == 0)
+		int offset = table.__offset(4);
+		if (offset == 0)
 		{
 			return 0u;
 		}
-		return table.bb.GetUint(num + table.bb_pos);
+		return table.bb.GetUint(offset + table.bb_pos);
 	}
 
 	public static void ThrowIfInvalid()
@@ -115,10 +115,10 @@ public struct UIntUShortField : ITable
 	/// </summary>
 	public bool SetSecond(ushort value)
 	{
-		int num = table.__offset(6);
-		if (num != 0)
+		int offset = table.__offset(6);
+		if (offset != 0)
 		{
-			table.bb.PutUshort(num + table.bb_pos, value);
+			table.bb.PutUshort(offset + table.bb_pos, value);
 			return true;
 		}
 		return false;
@@ -128,12 +128,12 @@ public struct UIntUShortField : ITable
 	public ushort GetSecond()
 	{
 		// A missing ushort reads as 0.
-		int num = table.__offset(6);
-		if (num == 0)
+		int offset = table.__offset(6);
+		if (offset == 0)
 		{
 			return 0;
 		}
-		return table.bb.GetUshort(num + table.bb_pos);
+		return table.bb.GetUshort(offset + table.bb_pos);
 	}
 
 	public static UIntUShortField Read(ByteBuffer buffer, UIntUShortField field)

@@ -60,7 +60,7 @@ namespace com.wibu.cps.Runtime
 			return new TTable?(this.accessor.Union<TTable>(offset + this.accessor.bb_pos));
 		}
 
-		public LicenseSegment GetBl()
+		public LicenseSegment GetLicenseSegment()
 		{
 			// Each typed getter uses .Value, so it throws InvalidOperationException when the value
 			// slot is absent. It also does not check Kind, so the caller must match the getter to
@@ -68,72 +68,72 @@ namespace com.wibu.cps.Runtime
 			return this.GetTable<LicenseSegment>().Value;
 		}
 
-		public Line GetAm()
+		public Line GetLine()
 		{
 			return this.GetTable<Line>().Value;
 		}
 
-		public FlatTable GetBt()
+		public FlatTable GetFlatTable()
 		{
 			return this.GetTable<FlatTable>().Value;
 		}
 
-		public BoolField GetBa()
+		public BoolField GetBoolField()
 		{
 			return this.GetTable<BoolField>().Value;
 		}
 
-		public IntTable GetCg()
+		public IntTable GetIntTable()
 		{
 			return this.GetTable<IntTable>().Value;
 		}
 
-		public RecordField GetWTRun()
+		public RecordField GetRecordField()
 		{
 			return this.GetTable<RecordField>().Value;
 		}
 
-		public ByteSequence GetCz()
+		public ByteSequence GetByteSequence()
 		{
 			return this.GetTable<ByteSequence>().Value;
 		}
 
-		public FlagField GetBh()
+		public FlagField GetFlagField()
 		{
 			return this.GetTable<FlagField>().Value;
 		}
 
-		public BooleanField GetWoc()
+		public BooleanField GetBooleanField()
 		{
 			return this.GetTable<BooleanField>().Value;
 		}
 
-		public BoolValue2 GetZ1515()
+		public BoolValue2 GetBoolValue2()
 		{
 			return this.GetTable<BoolValue2>().Value;
 		}
 
-		public UIntTableRef GetCc()
+		public UIntTableRef GetUIntTableRef()
 		{
 			return this.GetTable<UIntTableRef>().Value;
 		}
 
-		public ExtendedRecord GetGauge()
+		public ExtendedRecord GetExtendedRecord()
 		{
 			return this.GetTable<ExtendedRecord>().Value;
 		}
 
-		public EmptyTable2 GetRamp()
+		public EmptyTable2 GetEmptyTable2()
 		{
 			return this.GetTable<EmptyTable2>().Value;
 		}
 
-		public KeyBlock GetColor()
+		public KeyBlock GetKeyBlock()
 		{
 			return this.GetTable<KeyBlock>().Value;
 		}
 
-		public BoolTable GetLabel()
+		public BoolTable GetBoolTable()
 		{
 			return this.GetTable<BoolTable>().Value;
 		}

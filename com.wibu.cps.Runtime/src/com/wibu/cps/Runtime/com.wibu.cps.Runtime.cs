@@ -1,8 +1,4 @@
-using com.wibu.cps.Runtime;
 using System;
-using System.Runtime.InteropServices.ComTypes;
-using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography;
 using Google.FlatBuffers;
 
 namespace com.wibu.cps.Runtime
@@ -19,7 +15,7 @@ namespace com.wibu.cps.Runtime
         {
             // The index is relative to the struct's start and is not range-checked here. Callers
             // keep it within 0 to 15.
-            return (accessor.Buffer.Get((accessor.Offset + index)));
+            return accessor.Buffer.Get(accessor.Offset + index);
         }
 
         public static Offset<Uint128Value> Deserialize(FlatBufferBuilder builder, ByteBlock block)
@@ -137,7 +133,7 @@ namespace com.wibu.cps.Runtime
         {
             // The int at the buffer's current position is a root offset relative to that position,
             // so the table starts at position plus that value.
-            return (value.Bind((buffer.GetInt(buffer.Position) + buffer.Position), buffer));
+            return value.Bind((buffer.GetInt(buffer.Position) + buffer.Position), buffer);
         }
 
         public static void Initialize()
@@ -172,7 +168,7 @@ namespace com.wibu.cps.Runtime
                 // of 0 still yields 0.
                 return checked((ulong)0uL);
             }
-            return (table.bb.GetUlong((offset + table.bb_pos)));
+            return table.bb.GetUlong(offset + table.bb_pos);
         }
 
         public UInt64Value Bind(int position, ByteBuffer buffer)
@@ -203,7 +199,7 @@ namespace com.wibu.cps.Runtime
             {
                 return default(Offset<UInt64Value>);
             }
-            return (Serialize(builder, box.GetValue()));
+            return Serialize(builder, box.GetValue());
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -242,7 +238,7 @@ namespace com.wibu.cps.Runtime
         {
             builder.StartTable(1);
             WriteValue(builder, value);
-            return (Finish(builder));
+            return Finish(builder);
         }
 
         public static UInt64Value Create(ByteBuffer buffer)
@@ -310,14 +306,14 @@ namespace com.wibu.cps.Runtime
 
         public static BoolValue2 ReadFrom(ByteBuffer buffer, BoolValue2 value)
         {
-            return (value.Bind((buffer.GetInt(buffer.Position) + buffer.Position), buffer));
+            return value.Bind((buffer.GetInt(buffer.Position) + buffer.Position), buffer);
         }
 
         public static Offset<BoolValue2> Serialize(FlatBufferBuilder builder, bool value)
         {
             builder.StartTable(1);
             WriteValue(builder, value);
-            return (Finish(builder));
+            return Finish(builder);
         }
 
         public static void Initialize()
@@ -379,12 +375,12 @@ namespace com.wibu.cps.Runtime
             {
                 return default(Offset<BoolValue2>);
             }
-            return (Serialize(builder, box.GetValue()));
+            return Serialize(builder, box.GetValue());
         }
 
         public static BoolValue2 Create(ByteBuffer buffer)
         {
-            return (ReadFrom(buffer, new BoolValue2()));
+            return ReadFrom(buffer, new BoolValue2());
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -395,7 +391,7 @@ namespace com.wibu.cps.Runtime
             {
                 return false;
             }
-            return (table.bb.Get((offset + table.bb_pos)) != 0);
+            return table.bb.Get(offset + table.bb_pos) != 0;
         }
 
         public static Offset<BoolValue2> Finish(FlatBufferBuilder builder)
@@ -444,14 +440,14 @@ namespace com.wibu.cps.Runtime
         private ValueKind kind;
         private object payload;
 
-        public Handle GetBs()
+        public Handle GetHandle()
         {
-            return (this.As<Handle>());
+            return this.As<Handle>();
         }
 
-        public RecordHolder GetCx()
+        public RecordHolder GetRecordHolder()
         {
-            return (this.As<RecordHolder>());
+            return this.As<RecordHolder>();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -460,7 +456,7 @@ namespace com.wibu.cps.Runtime
             payload = value;
         }
 
-        public static TaggedValue FromCf(EmptyTableBuilder value)
+        public static TaggedValue FromEmptyTableBuilder(EmptyTableBuilder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.EmptyTable);
@@ -476,32 +472,32 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public IntegerHolder GetAw()
+        public IntegerHolder GetIntegerHolder()
         {
-            return (this.As<IntegerHolder>());
+            return this.As<IntegerHolder>();
         }
 
-        public OptionalUIntValue GetYxs()
+        public OptionalUIntValue GetOptionalUIntValue()
         {
-            return (this.As<OptionalUIntValue>());
+            return this.As<OptionalUIntValue>();
         }
 
-        public IntHolder GetV9T()
+        public IntHolder GetIntHolder()
         {
-            return (this.As<IntHolder>());
+            return this.As<IntHolder>();
         }
 
         public UInt64Box GetUInt64Box()
         {
-            return (this.As<UInt64Box>());
+            return this.As<UInt64Box>();
         }
 
-        public ByteSequenceHolder GetF5()
+        public ByteSequenceHolder GetByteSequenceHolder()
         {
-            return (this.As<ByteSequenceHolder>());
+            return this.As<ByteSequenceHolder>();
         }
 
-        public static TaggedValue FromDd(ItemHolder value)
+        public static TaggedValue FromItemHolder(ItemHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Item);
@@ -525,7 +521,7 @@ namespace com.wibu.cps.Runtime
             SetPayload(null);
         }
 
-        public static TaggedValue FromF5(ByteSequenceHolder value)
+        public static TaggedValue FromByteSequenceHolder(ByteSequenceHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Blob);
@@ -533,7 +529,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromAw(IntegerHolder value)
+        public static TaggedValue FromIntegerHolder(IntegerHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Integer);
@@ -541,12 +537,12 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public UIntUShortHolder GetBf()
+        public UIntUShortHolder GetUIntUShortHolder()
         {
-            return (this.As<UIntUShortHolder>());
+            return this.As<UIntUShortHolder>();
         }
 
-        public static TaggedValue FromAo(ByteBufferHolder value)
+        public static TaggedValue FromByteBufferHolder(ByteBufferHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.ByteBuffer);
@@ -554,12 +550,12 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public EmptyTableBuilder GetCf()
+        public EmptyTableBuilder GetEmptyTableBuilder()
         {
-            return (this.As<EmptyTableBuilder>());
+            return this.As<EmptyTableBuilder>();
         }
 
-        public static TaggedValue FromMaZ(RecordBuffer value)
+        public static TaggedValue FromRecordBuffer(RecordBuffer value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.SessionTable);
@@ -567,17 +563,17 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public CounterHolder GetBk()
+        public CounterHolder GetCounterHolder()
         {
-            return (this.As<CounterHolder>());
+            return this.As<CounterHolder>();
         }
 
-        public ByteBufferHolder GetAo()
+        public ByteBufferHolder GetByteBufferHolder()
         {
-            return (this.As<ByteBufferHolder>());
+            return this.As<ByteBufferHolder>();
         }
 
-        public static TaggedValue FromYxs(OptionalUIntValue value)
+        public static TaggedValue FromOptionalUIntValue(OptionalUIntValue value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.OptionalUInt);
@@ -585,7 +581,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromBw(UIntValue value)
+        public static TaggedValue FromUIntValue(UIntValue value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.UIntValue);
@@ -593,7 +589,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromBs(Handle value)
+        public static TaggedValue FromHandle(Handle value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.LicenseTable);
@@ -601,9 +597,9 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public UIntHolder GetDgs()
+        public UIntHolder GetUIntHolder()
         {
-            return (this.As<UIntHolder>());
+            return this.As<UIntHolder>();
         }
 
         /// <summary>
@@ -619,78 +615,78 @@ namespace com.wibu.cps.Runtime
                     // Each case reads the payload through As<T>, so a payload whose type does not
                     // match the kind reaches the packer as null. Packers shown here, such as
                     // UInt64Value.ReadBox, then return a zero offset.
-                    return (ItemTable.Pack(builder, value.GetDd()).Value);
+                    return ItemTable.Pack(builder, value.GetItemHolder()).Value;
                 }
                 case ValueKind.Int:
                 {
-                    return (IntField.WriteFromHolder(builder, value.GetV9T()).Value);
+                    return IntField.WriteFromHolder(builder, value.GetIntHolder()).Value;
                 }
                 case ValueKind.ByteBuffer:
                 {
-                    return (LicenseSegment.Write(builder, value.GetAo()).Value);
+                    return LicenseSegment.Write(builder, value.GetByteBufferHolder()).Value;
                 }
                 case ValueKind.SessionTable:
                 {
-                    return (ExtendedRecord.WriteRecord(builder, value.GetMaZ()).Value);
+                    return ExtendedRecord.WriteRecord(builder, value.GetRecordBuffer()).Value;
                 }
                 case ValueKind.LicenseTable:
                 {
-                    return (Section.CreateFrom(builder, value.GetBs()).Value);
+                    return Section.CreateFrom(builder, value.GetHandle()).Value;
                 }
                 case ValueKind.UInt:
                 {
-                    return (UIntField.WriteFromHolder(builder, value.GetDgs()).Value);
+                    return UIntField.WriteFromHolder(builder, value.GetUIntHolder()).Value;
                 }
                 case ValueKind.Counter:
                 {
-                    return (CounterField.WriteFromHolder(builder, value.GetBk()).Value);
+                    return CounterField.WriteFromHolder(builder, value.GetCounterHolder()).Value;
                 }
                 case ValueKind.UIntUShort:
                 {
-                    return (UIntUShortField.WriteFromHolder(builder, value.GetBf()).Value);
+                    return UIntUShortField.WriteFromHolder(builder, value.GetUIntUShortHolder()).Value;
                 }
                 case ValueKind.EmptyTable:
                 {
-                    return (EmptyTable2.Pack(builder, value.GetCf()).Value);
+                    return EmptyTable2.Pack(builder, value.GetEmptyTableBuilder()).Value;
                 }
                 case ValueKind.Entry:
                 {
-                    return (FlatTable.PackFrom(builder, value.GetAk()).Value);
+                    return FlatTable.PackFrom(builder, value.GetTableBuilder()).Value;
                 }
                 case ValueKind.UIntValue:
                 {
-                    return (UIntTable.Pack(builder, value.GetBw()).Value);
+                    return UIntTable.Pack(builder, value.GetUIntValue()).Value;
                 }
                 case ValueKind.Integer:
                 {
-                    return (IntegerField.Write(builder, value.GetAw()).Value);
+                    return IntegerField.Write(builder, value.GetIntegerHolder()).Value;
                 }
                 case ValueKind.OptionalUInt:
                 {
-                    return (OptionalUIntTable.Pack(builder, value.GetYxs()).Value);
+                    return OptionalUIntTable.Pack(builder, value.GetOptionalUIntValue()).Value;
                 }
                 case ValueKind.UInt64:
                 {
-                    return (UInt64Value.ReadBox(builder, value.GetUInt64Box()).Value);
+                    return UInt64Value.ReadBox(builder, value.GetUInt64Box()).Value;
                 }
                 case ValueKind.Record:
                 {
-                    return (RecordField.WriteFromHolder(builder, value.GetCx()).Value);
+                    return RecordField.WriteFromHolder(builder, value.GetRecordHolder()).Value;
                 }
                 case ValueKind.Blob:
                 {
-                    return (ByteSequence.WriteBuffer(builder, value.GetF5()).Value);
+                    return ByteSequence.WriteBuffer(builder, value.GetByteSequenceHolder()).Value;
                 }
                 default:
                 {
-                    return checked((int)0);
+                    return 0;
                 }
             }
         }
 
-        public RecordBuffer GetMaZ()
+        public RecordBuffer GetRecordBuffer()
         {
-            return (this.As<RecordBuffer>());
+            return this.As<RecordBuffer>();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -699,7 +695,7 @@ namespace com.wibu.cps.Runtime
             return kind;
         }
 
-        public static TaggedValue FromBf(UIntUShortHolder value)
+        public static TaggedValue FromUIntUShortHolder(UIntUShortHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.UIntUShort);
@@ -707,7 +703,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromCx(RecordHolder value)
+        public static TaggedValue FromRecordHolder(RecordHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Record);
@@ -715,7 +711,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromBk(CounterHolder value)
+        public static TaggedValue FromCounterHolder(CounterHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Counter);
@@ -723,9 +719,9 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public UIntValue GetBw()
+        public UIntValue GetUIntValue()
         {
-            return (this.As<UIntValue>());
+            return this.As<UIntValue>();
         }
 
         /// <summary>
@@ -734,10 +730,10 @@ namespace com.wibu.cps.Runtime
         /// </summary>
         public T As<T>() where T : class
         {
-            return (GetPayload() as T);
+            return GetPayload() as T;
         }
 
-        public static TaggedValue FromDgs(UIntHolder value)
+        public static TaggedValue FromUIntHolder(UIntHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.UInt);
@@ -745,7 +741,7 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public static TaggedValue FromAk(TableBuilder value)
+        public static TaggedValue FromTableBuilder(TableBuilder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Entry);
@@ -753,9 +749,9 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public TableBuilder GetAk()
+        public TableBuilder GetTableBuilder()
         {
-            return (this.As<TableBuilder>());
+            return this.As<TableBuilder>();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -764,7 +760,7 @@ namespace com.wibu.cps.Runtime
             return payload;
         }
 
-        public static TaggedValue FromV9T(IntHolder value)
+        public static TaggedValue FromIntHolder(IntHolder value)
         {
             TaggedValue tagged = new TaggedValue();
             tagged.SetKind(ValueKind.Int);
@@ -772,9 +768,9 @@ namespace com.wibu.cps.Runtime
             return tagged;
         }
 
-        public ItemHolder GetDd()
+        public ItemHolder GetItemHolder()
         {
-            return (this.As<ItemHolder>());
+            return this.As<ItemHolder>();
         }
     }
 
