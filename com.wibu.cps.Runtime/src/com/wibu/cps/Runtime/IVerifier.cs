@@ -139,8 +139,7 @@ namespace com.wibu.cps.Runtime
         /// </summary>
         public bool ExitTable(uint tablePos)
         {
-            int depth = Depth;
-            Depth = depth - 1;
+            Depth = Depth - 1;
             return true;
         }
         private int ReadSOffset(ByteBuffer buffer, int position)
@@ -177,7 +176,7 @@ namespace com.wibu.cps.Runtime
         {
             return buffer.GetUint(Convert.ToInt32(position));
         }
-        public bool VerifyTableField(uint tablePos, short vOffset, bool required)
+        public bool VerifyString(uint tablePos, short vOffset, bool required)
         {
             uint fieldPos = GetFieldPosition(tablePos, vOffset);
             if (fieldPos == 0)

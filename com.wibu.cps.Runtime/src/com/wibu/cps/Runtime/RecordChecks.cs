@@ -9,6 +9,6 @@ public static class RecordChecks
 {
 	public static bool Verify(IVerifier verifier, uint tablePosition)
 	{
-		return verifier.VerifyTableStart(tablePosition) && verifier.VerifyField(tablePosition, 4, 4uL, 4uL, false) && verifier.VerifyTableField(tablePosition, 6, false) && verifier.VerifyTableEnd(tablePosition);
+		return verifier.VerifyTableStart(tablePosition) && verifier.VerifyField(tablePosition, 4, 4uL, 4uL, false) && verifier.VerifyString(tablePosition, 6, false) && verifier.VerifyTableEnd(tablePosition);
 	}
 }
