@@ -50,7 +50,7 @@ public sealed class SupportServerFixture : IDisposable
 	public void Dispose() => _server.Kill(true);
 }
 
-/// <summary>Part 003: each job through new Connector(details, proxy) against the stand-in server.</summary>
+/// <summary>API client: each job through new Connector(details, proxy) against the stand-in server.</summary>
 public class ApiClientTests : IClassFixture<SupportServerFixture>
 {
 	private readonly SupportServerFixture _server;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Security.Tests;
 
-/// <summary>Part 001: AutoUpdate.exe run with Mono under Xvfb against a loopback HTTP listener.</summary>
+/// <summary>AutoUpdate: AutoUpdate.exe run with Mono under Xvfb against a loopback HTTP listener.</summary>
 public class AutoUpdateTests
 {
 	private static readonly string Exe = Path.Combine(TestSupport.RepoRoot, "MELVENIX.Core.AutoUpdate", "bin", "Debug", "net48", "AutoUpdate.exe");

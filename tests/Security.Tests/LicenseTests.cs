@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Security.Tests;
 
-/// <summary>Part 002's licence library over the stand-in dongle API, where no key is attached.</summary>
+/// <summary>The licence library over the stand-in dongle API, where no key is attached.</summary>
 public class LicenseTests
 {
 	[Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Security.Tests;
 
-/// <summary>Part 002's protection runtime: tables, validators and the struct marshaller.</summary>
+/// <summary>The licence library's protection runtime (com.wibu.cps.rt): tables, validators and the struct marshaller.</summary>
 public class RuntimeRtTests
 {
 	private static Payload PayloadOf(params byte[] items)

@@ -6,7 +6,7 @@ using Payload = com.wibu.cps.Runtime.ByteSequenceHolder;
 
 namespace Security.Tests;
 
-/// <summary>Part 004's protection runtime: tagged values in unions, the buffer verifier and the struct marshaller.</summary>
+/// <summary>The desktop app's protection runtime (com.wibu.cps.Runtime): tagged values in unions, the buffer verifier and the struct marshaller.</summary>
 public class RuntimeTests
 {
 	private static byte[] Finish(FlatBufferBuilder builder, int root)
