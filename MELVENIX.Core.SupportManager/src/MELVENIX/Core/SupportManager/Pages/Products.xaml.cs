@@ -10,7 +10,6 @@ using MELVENIX.Core.License.CodeMeter;
 using System.Windows.Interop;
 using Microsoft.Win32;
 using System.Security.Policy;
-using MELVENIX.Core.License.CodeMeter;
 using System.Windows.Automation.Peers;
 
 namespace MELVENIX.Core.SupportManager.Pages
