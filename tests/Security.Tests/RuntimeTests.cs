@@ -2,7 +2,6 @@ using com.wibu.cps.Runtime;
 using ByteBuffer = Google.FlatBuffers.ByteBuffer;
 using FlatBufferBuilder = Google.FlatBuffers.FlatBufferBuilder;
 using Xunit;
-using Payload = com.wibu.cps.Runtime.ByteSequenceHolder;
 
 namespace Security.Tests;
 
@@ -25,9 +24,9 @@ public class RuntimeTests
 
 	private static UnionValue Read(byte[] bytes) => UnionValue.FromBytes(new ByteBuffer(bytes));
 
-	private static Payload PayloadOf(params byte[] items)
+	private static ByteSequenceHolder PayloadOf(params byte[] items)
 	{
-		var payload = new Payload();
+		var payload = new ByteSequenceHolder();
 		payload.SetItems(items.ToList());
 		return payload;
 	}
